@@ -1,0 +1,24 @@
+using System;
+using elbeRo.UI.Menu;
+using UnityEngine;
+
+namespace elbeRo.Statemachine.Actions.UI
+{
+	[AddComponentMenu("UI/Deactivate Menu")]
+	public sealed class DeactivateMenu : AbstractMenuAction
+	{
+		[SerializeField]
+		private bool immediately;
+		
+		public override void OnStateEnter()
+		{
+			base.OnStateEnter();
+			// A null or empty menuName falls back to whichever menu is current.
+			Menu menu = !string.IsNullOrEmpty(menuName) ? MonoBehaviourSingleton<MenuManager>.Instance.GetMenu(menuName) : MonoBehaviourSingleton<MenuManager>.Instance.CurrentMenu;
+			if(!immediately)
+				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenu(menu, (Action)null);
+			else
+				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenuImmediately(menu, (Action)null);
+		}
+	}
+}
