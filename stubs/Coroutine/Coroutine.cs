@@ -1,0 +1,52 @@
+// Replaces the coroutine job library: a job runs its IEnumerator as a coroutine on the engine
+// stand-in, can be killed, and tells when it completes.
+using System;
+using System.Collections;
+using UnityEngine;
+
+public sealed class Coroutine
+{
+    private static MonoBehaviour runner;
+    private readonly IEnumerator routine;
+    private bool killed;
+
+    private Coroutine(IEnumerator routine)
+    {
+        this.routine = routine;
+    }
+
+    /// <summary>
+    /// Called with true when the job was killed, false when it ran to its end.
+    /// </summary>
+    public event Action<bool> OnJobComplete;
+
+    public static Coroutine Create(IEnumerator routine, bool shouldStart = true)
+    {
+        Coroutine job = new Coroutine(routine);
+        if (shouldStart)
+            job.Start();
+        return job;
+    }
+
+    public void Start()
+    {
+        if (!runner)
+            runner = new GameObject("[Coroutine]") { hideFlags = HideFlags.HideInHierarchy }.AddComponent<MonoBehaviour>();
+        runner.StartCoroutine(Run());
+    }
+
+    /// <summary>
+    /// Stops the job at its next step.
+    /// </summary>
+    public void Kill()
+    {
+        killed = true;
+    }
+
+    private IEnumerator Run()
+    {
+        while (!killed && routine.MoveNext())
+            yield return routine.Current;
+        OnJobComplete?.Invoke(killed);
+    }
+}

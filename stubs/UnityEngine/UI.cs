@@ -1,0 +1,52 @@
+// Stands in for the Unity engine: the UI components (UnityEngine.UI) and pointer events
+// (UnityEngine.EventSystems) that the host's clicks reach.
+using System.Linq;
+
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        public GameObject pointerPress;
+    }
+
+    public interface IPointerClickHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+
+    public static class ExecuteEvents
+    {
+        /// <summary>
+        /// A click on a GameObject reaches the nearest handlers on it or its parents, as Unity's
+        /// event system sends it; false when none takes it.
+        /// </summary>
+        public static bool Click(GameObject target)
+        {
+            for (Transform t = target.transform; t != null; t = t.parent)
+            {
+                IPointerClickHandler[] handlers = t.gameObject.components.OfType<IPointerClickHandler>()
+                    .Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToArray();
+                if (handlers.Length == 0)
+                    continue;
+                PointerEventData data = new PointerEventData { pointerPress = t.gameObject };
+                foreach (IPointerClickHandler handler in handlers)
+                    handler.OnPointerClick(data);
+                return true;
+            }
+            return false;
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : MonoBehaviour
+    {
+        public Color color = new Color(1f, 1f, 1f);
+    }
+
+    public class Text : Graphic
+    {
+        public string text;
+    }
+}
