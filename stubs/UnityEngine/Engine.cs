@@ -30,7 +30,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Runs frames as Unity's player loop does: Start, Update, coroutines waiting a frame,
+        /// Runs frames as Unity's player loop does (one fixed step a frame): Start, FixedUpdate, Update, coroutines waiting a frame,
         /// LateUpdate, then coroutines waiting for the end of the frame.
         /// </summary>
         public static void Step(int frames = 1)
@@ -44,6 +44,8 @@ namespace UnityEngine
                     b.started = true;
                     Send(b, "Start");
                 }
+                foreach (Behaviour b in active.Where(b => b.started && b.isActiveAndEnabled))
+                    Send(b, "FixedUpdate");
                 foreach (Behaviour b in active.Where(b => b.started && b.isActiveAndEnabled))
                     Send(b, "Update");
                 Resume(false);

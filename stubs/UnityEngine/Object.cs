@@ -107,6 +107,19 @@ namespace UnityEngine
     }
 
     /// <summary>
+    /// Sets a serialized field as a scene or asset file does, for the host and the tests that
+    /// compose scenes and assets in code.
+    /// </summary>
+    public static class SerializedFieldExtension
+    {
+        public static T With<T>(this T target, string field, object value)
+        {
+            Serialization.Fields(target.GetType()).First(f => f.Name == field).SetValue(target, value);
+            return target;
+        }
+    }
+
+    /// <summary>
     /// Unity's rules for the fields of components and assets: which are serialized, how
     /// [Serializable] class fields are created, and how Instantiate copies them.
     /// </summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,18 +9,26 @@ using Xunit;
 namespace PetHotel.Tests
 {
     /// <summary>
-    /// Each test starts from an empty scene.
+    /// Each test starts from an empty scene with its own data folder; what the game logs is kept
+    /// in Log, and a test fails when an exception was logged.
     /// </summary>
     public abstract class SceneTest : IDisposable
     {
+        private readonly TextWriter stdout = Console.Out;
+        protected readonly StringWriter Log = new StringWriter();
+
         protected SceneTest()
         {
+            Console.SetOut(Log);
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "PetHotelTests", Guid.NewGuid().ToString());
             Engine.Reset();
         }
 
         public virtual void Dispose()
         {
             Engine.Reset();
+            Console.SetOut(stdout);
+            Assert.DoesNotContain("Exception:", Log.ToString());
         }
 
         protected static void Seconds(float seconds)

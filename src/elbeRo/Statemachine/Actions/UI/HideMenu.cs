@@ -17,8 +17,8 @@ namespace elbeRo.Statemachine.Actions.UI
 			// An unknown name or a destroyed menu is ignored.
 			if(menu)
 			{
-				// With immediately false this calls Hide; otherwise it calls TweenOut.
-				if(!immediately)
+				// With immediately set this calls Hide; otherwise it calls TweenOut.
+				if(immediately)
 					menu.Hide();
 				else
 					menu.TweenOut(null);

@@ -17,8 +17,8 @@ namespace elbeRo.Statemachine.Actions.UI
 			// An unknown name or a destroyed menu is ignored.
 			if(menu)
 			{
-				// With immediately false this calls Show(false); otherwise it calls TweenIn.
-				if(!immediately)
+				// With immediately set this calls Show(false); otherwise it calls TweenIn.
+				if(immediately)
 					menu.Show(false);
 				else
 					menu.TweenIn(null);

@@ -1,0 +1,57 @@
+using elbeRo.UI.Transition;
+using UnityEngine;
+
+namespace elbeRo.UI.Menu
+{
+	/// <summary>
+	/// A window of the UI: a menu, or a dialog shown over the menus.
+	/// </summary>
+	public interface IWindow
+	{}
+
+	/// <summary>
+	/// A menu is shown by activating its GameObject, at once or tweened in.
+	/// </summary>
+	public class Menu : MonoBehaviour, IWindow
+	{
+		public virtual bool IsDialog
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		protected virtual void Awake()
+		{}
+
+		protected virtual void OnEnable()
+		{}
+
+		public void Show(bool tween)
+		{
+			gameObject.SetActive(true);
+			if(tween)
+				this.TweenIn(null);
+		}
+
+		public void Hide()
+		{
+			gameObject.SetActive(false);
+		}
+	}
+
+	/// <summary>
+	/// A menu of which the scene has one.
+	/// </summary>
+	public abstract class AbstractMenuSingleton<T> : Menu where T : Menu
+	{
+		public static T Instance
+		{
+			get
+			{
+				return MonoBehaviourSingleton<T>.Instance;
+			}
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace elbeRo.UI.UGUI
+{
+	/// <summary>
+	/// Hands the pointer clicks on its GameObject on to onPointerClick while it is interactable.
+	/// </summary>
+	public class UGUIEventListener : MonoBehaviour, IPointerClickHandler
+	{
+		public Action<GameObject> onPointerClick;
+
+		private bool interactable = true;
+
+		public bool Interactable
+		{
+			get
+			{
+				return interactable;
+			}
+			set
+			{
+				interactable = value;
+			}
+		}
+
+		/// <summary>
+		/// The listener of the GameObject, added when it has none.
+		/// </summary>
+		public static UGUIEventListener Get(GameObject go)
+		{
+			UGUIEventListener listener = go.GetComponent<UGUIEventListener>();
+			if(!listener)
+				listener = go.AddComponent<UGUIEventListener>();
+			return listener;
+		}
+
+		public void OnPointerClick(PointerEventData eventData)
+		{
+			if(interactable && onPointerClick != null)
+				onPointerClick(gameObject);
+		}
+	}
+}
