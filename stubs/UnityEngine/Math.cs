@@ -101,6 +101,7 @@ namespace UnityEngine
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
+        public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
     }
 
     public static class Random

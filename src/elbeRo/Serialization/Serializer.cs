@@ -1,4 +1,6 @@
+using System;
 using Newtonsoft.Json;
+using UnityEngine;
 
 namespace elbeRo.Serialization
 {
@@ -12,6 +14,7 @@ namespace elbeRo.Serialization
 		{
 			TypeNameHandling = TypeNameHandling.Auto,
 			ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+			Converters = { new AssetConverter() },
 		};
 
 		public static string ToJson<T>(T value)
@@ -22,6 +25,27 @@ namespace elbeRo.Serialization
 		public static T FromJson<T>(string json)
 		{
 			return JsonConvert.DeserializeObject<T>(json, settings);
+		}
+	}
+
+	/// <summary>
+	/// An asset is written as its path in the Resources and read back from there.
+	/// </summary>
+	public sealed class AssetConverter : JsonConverter
+	{
+		public override bool CanConvert(Type objectType)
+		{
+			return typeof(ScriptableObject).IsAssignableFrom(objectType);
+		}
+
+		public override void WriteJson(JsonWriter writer, object value, Newtonsoft.Json.JsonSerializer serializer)
+		{
+			writer.WriteValue(((ScriptableObject)value).name);
+		}
+
+		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, Newtonsoft.Json.JsonSerializer serializer)
+		{
+			return reader.Value == null ? null : Resources.Load((string)reader.Value, objectType);
 		}
 	}
 }

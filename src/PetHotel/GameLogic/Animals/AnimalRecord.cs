@@ -1,0 +1,9 @@
+namespace PetHotel.GameLogic.Animals
+{
+    /// <summary>
+    /// A guest animal of the hotel.
+    /// </summary>
+    public class AnimalRecord : AbstractRecord
+    {
+    }
+}

@@ -1,0 +1,62 @@
+using System.IO;
+using elbeRo.Serialization;
+using PetHotel.Events.Player;
+using UnityEngine;
+
+namespace PetHotel.GameLogic.Player
+{
+    /// <summary>
+    /// The player of this device, whose record is saved under Application.persistentDataPath.
+    /// </summary>
+    public sealed class LocalPlayer : IPlayer
+    {
+        /*****************************************************************************/
+        // Members
+        /*****************************************************************************/
+
+        private static readonly LocalPlayer instance = new LocalPlayer();
+
+        /*****************************************************************************/
+        // Public Methods
+        /*****************************************************************************/
+
+        public static LocalPlayer Instance => instance;
+
+        /// <summary>
+        /// Null until the first Load.
+        /// </summary>
+        public PlayerRecord Record { get; private set; }
+
+        public static string SavePath => Path.Combine(Application.persistentDataPath, "savegame.json");
+
+        public void AddCredits(int credits)
+        {
+            Record.Credits += credits;
+            EventSystem.Instance.Raise<PlayerRecordEvent>(e =>
+            {
+                e.Player = this;
+                e.Type = PlayerRecordEvent.RecordChangeType.Credits;
+            });
+        }
+
+        public void Save()
+        {
+            File.WriteAllText(SavePath, Serializer.ToJson(Record));
+        }
+
+        /// <summary>
+        /// Shuts the current record down, then reads the save game, or starts a new player when
+        /// there is none.
+        /// </summary>
+        public void Load()
+        {
+            if (Record)
+            {
+                EventSystem.Instance.Raise<PlayerShutdownEvent>(e => e.Player = this);
+            }
+
+            Record = File.Exists(SavePath) ? Serializer.FromJson<PlayerRecord>(File.ReadAllText(SavePath)) : new PlayerRecord();
+            EventSystem.Instance.Raise<PlayerInitializedEvent>(e => e.Player = this);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace PetHotel.GameLogic.Quests.Records
+{
+    /// <summary>
+    /// A quest of the player.
+    /// </summary>
+    public class QuestRecord : AbstractRecord
+    {
+    }
+}

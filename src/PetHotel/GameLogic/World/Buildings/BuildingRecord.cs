@@ -1,0 +1,9 @@
+namespace PetHotel.GameLogic.World.Buildings
+{
+    /// <summary>
+    /// A building of the hotel.
+    /// </summary>
+    public class BuildingRecord : AbstractRecord
+    {
+    }
+}

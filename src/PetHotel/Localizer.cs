@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using UnityEngine;
+
+namespace PetHotel
+{
+    /// <summary>
+    /// The game's texts by key, read from Resources/Localization; a key without a text is shown as
+    /// it is.
+    /// </summary>
+    public static class Localizer
+    {
+        /*****************************************************************************/
+        // Members
+        /*****************************************************************************/
+
+        private static Dictionary<string, string> texts;
+
+        /*****************************************************************************/
+        // Public Methods
+        /*****************************************************************************/
+
+        public static string Get(string key, params object[] args)
+        {
+            if (texts == null)
+            {
+                texts = JsonConvert.DeserializeObject<Dictionary<string, string>>(Resources.Load<TextAsset>("Localization").text);
+            }
+
+            string text;
+            if (!texts.TryGetValue(key, out text))
+            {
+                text = key;
+            }
+            return args != null && args.Length > 0 ? string.Format(text, args) : text;
+        }
+    }
+}

@@ -1,0 +1,102 @@
+// Stands in for the Unity engine: Resources.Load over the plain JSON and text files copied to
+// Resources/ beside the program. A JSON file fills the asset's serialized fields, a reference to
+// another asset is its path; art and sound are blank placeholders named by their path.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        public string text { get; internal set; }
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class Font : Object
+    {
+    }
+
+    public static class Resources
+    {
+        private static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
+        private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+        private static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        /// <summary>
+        /// The asset at the path, loaded once; null when there is none.
+        /// </summary>
+        public static Object Load(string path, Type type)
+        {
+            if (loaded.TryGetValue(path, out Object asset))
+                return asset;
+            string file = Path.Combine(root, path);
+            if (type == typeof(TextAsset) && (File.Exists(file + ".txt") || File.Exists(file + ".json")))
+                asset = new TextAsset { text = File.ReadAllText(File.Exists(file + ".txt") ? file + ".txt" : file + ".json") };
+            else if (File.Exists(file + ".json"))
+            {
+                asset = (Object)Serialization.Create(type);
+                loaded[path] = asset;
+                Fill(asset, JsonDocument.Parse(File.ReadAllText(file + ".json")).RootElement);
+            }
+            else if (!typeof(ScriptableObject).IsAssignableFrom(type) && type != typeof(TextAsset))
+                asset = (Object)Serialization.Create(type);
+            if (asset == null)
+                return null;
+            asset.name = path;
+            loaded[path] = asset;
+            if (asset is ScriptableObject)
+                Engine.Awaken(asset);
+            return asset;
+        }
+
+        private static void Fill(object target, JsonElement json)
+        {
+            foreach (JsonProperty property in json.EnumerateObject())
+            {
+                FieldInfo field = Serialization.Fields(target.GetType()).FirstOrDefault(f => f.Name == property.Name);
+                field?.SetValue(target, Read(property.Value, field.FieldType));
+            }
+        }
+
+        private static object Read(JsonElement json, Type type)
+        {
+            if (json.ValueKind == JsonValueKind.Null)
+                return null;
+            if (typeof(Object).IsAssignableFrom(type))
+                return Load(json.GetString(), type);
+            Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (element != null)
+            {
+                IList list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
+                foreach (JsonElement item in json.EnumerateArray())
+                    list.Add(Read(item, element));
+                if (!type.IsArray)
+                    return list;
+                Array array = Array.CreateInstance(element, list.Count);
+                list.CopyTo(array, 0);
+                return array;
+            }
+            if (type.IsClass && type != typeof(string))
+            {
+                object obj = Serialization.Create(type);
+                Fill(obj, json);
+                return obj;
+            }
+            return json.Deserialize(type, options);
+        }
+    }
+}
