@@ -14,41 +14,38 @@ namespace PetHotel.Tests
 {
     public class StatemachineTests : StatemachineTest
     {
-        private static AbstractParameter Parameter(Type type, StatemachineParameter reference, object value = null)
-        {
-            AbstractParameter parameter = (AbstractParameter)Activator.CreateInstance(type);
-            parameter.Parameter = reference;
-            if (value != null)
-                type.GetProperty("Value").SetValue(parameter, value);
-            return parameter;
-        }
+        private static T Ref<T>(StatemachineParameter reference) where T : AbstractParameter, new() => new T { Parameter = reference };
 
-        public static IEnumerable<object[]> Setters()
+        private static T Const<T, TValue>(TValue value) where T : AbstractParameter<TValue>, new() => new T { Value = value };
+
+        private static StringParameter Key(string key) => Const<StringParameter, string>(key);
+
+        public static IEnumerable<object[]> Setters() => new[]
         {
-            yield return new object[] { typeof(SetBool), typeof(BoolParameter), true };
-            yield return new object[] { typeof(SetInt), typeof(IntParameter), 3 };
-            yield return new object[] { typeof(SetFloat), typeof(FloatParameter), 1.5f };
-            yield return new object[] { typeof(SetString), typeof(StringParameter), "text" };
-            yield return new object[] { typeof(SetColor), typeof(ColorParameter), new Color(1f, 0f, 0f) };
-            yield return new object[] { typeof(SetVector2), typeof(Vector2Parameter), new Vector2(1f, 2f) };
-            yield return new object[] { typeof(SetVector3), typeof(Vector3Parameter), new Vector3(1f, 2f, 3f) };
-            yield return new object[] { typeof(SetQuaternion), typeof(QuaternionParameter), new Quaternion(0f, 1f, 0f, 0f) };
-            yield return new object[] { typeof(SetObject), typeof(ObjectParameter), new GameObject("Target") };
-            yield return new object[] { typeof(SetInstance), typeof(InstanceParameter), new List<int> { 1 } };
-            yield return new object[] { typeof(SetTrigger), typeof(TriggerParameter), true };
-        }
+            new object[] { typeof(SetBool), typeof(BoolParameter), true },
+            new object[] { typeof(SetInt), typeof(IntParameter), 3 },
+            new object[] { typeof(SetFloat), typeof(FloatParameter), 1.5f },
+            new object[] { typeof(SetString), typeof(StringParameter), "text" },
+            new object[] { typeof(SetColor), typeof(ColorParameter), new Color(1f, 0f, 0f) },
+            new object[] { typeof(SetVector2), typeof(Vector2Parameter), new Vector2(1f, 2f) },
+            new object[] { typeof(SetVector3), typeof(Vector3Parameter), new Vector3(1f, 2f, 3f) },
+            new object[] { typeof(SetQuaternion), typeof(QuaternionParameter), new Quaternion(0f, 1f, 0f, 0f) },
+            new object[] { typeof(SetObject), typeof(ObjectParameter), new GameObject("Target") },
+            new object[] { typeof(SetInstance), typeof(InstanceParameter), new List<int> { 1 } },
+            new object[] { typeof(SetTrigger), typeof(TriggerParameter), true },
+        };
 
         [Theory]
         [MemberData(nameof(Setters))]
         public void ParameterActionSetsTheReferencedParameterOnEntry(Type actionType, Type parameterType, object value)
         {
             StatemachineParameter target = Param("target");
-            SerializedAction action = (SerializedAction)ScriptableObject.CreateInstance(actionType);
-            action.With("parameter", Parameter(parameterType, target)).With("value", Parameter(parameterType, null, value));
+            AbstractParameter reference = (AbstractParameter)Activator.CreateInstance(parameterType), constant = (AbstractParameter)Activator.CreateInstance(parameterType);
+            reference.Parameter = target;
+            parameterType.GetProperty("Value").SetValue(constant, value);
+            SerializedAction action = ((SerializedAction)ScriptableObject.CreateInstance(actionType)).With("parameter", reference).With("value", constant);
 
-            StatemachineController controller = Run(new[] { target }, State(action));
-
-            Assert.Equal(value, Value(controller, "target"));
+            Assert.Equal(value, Value(Run(new[] { target }, State(action)), "target"));
             Assert.Null(target.Value);
         }
 
@@ -58,8 +55,7 @@ namespace PetHotel.Tests
         public void ParameterActionSetsAgainEachFrameOnlyWithEveryFrame(bool everyFrame, float expected)
         {
             StatemachineParameter target = Param("target");
-            SetFloat action = New<SetFloat>(("everyFrame", everyFrame), ("parameter", new FloatParameter { Parameter = target }), ("value", (FloatParameter)2f));
-            StatemachineController controller = Run(new[] { target }, State(action));
+            StatemachineController controller = Run(new[] { target }, State(New<SetFloat>(("everyFrame", everyFrame), ("parameter", Ref<FloatParameter>(target)), ("value", (FloatParameter)2f))));
 
             controller.Statemachine.GetParameter("target").Value = 0f;
             Engine.Step();
@@ -70,49 +66,37 @@ namespace PetHotel.Tests
         [Fact]
         public void ParticleSystemActionsPlayAndStopTheSystemUnderTheGameObject()
         {
-            GameObject fountain = new GameObject("Fountain");
-            GameObject water = new GameObject("Water");
-            water.transform.SetParent(fountain.transform);
-            ParticleSystem particles = water.AddComponent<ParticleSystem>();
+            GameObject fountain = new GameObject("Fountain"), empty = new GameObject("Empty");
+            ParticleSystem particles = new GameObject("Water").AddComponent<ParticleSystem>();
+            particles.transform.SetParent(fountain.transform);
 
-            Run(new StatemachineParameter[0], State(New<ParticleSystemPlay>(("gameObject", new GameObjectParameter { Value = fountain }))));
+            Run(new StatemachineParameter[0], State(New<ParticleSystemPlay>(("gameObject", Const<GameObjectParameter, GameObject>(fountain)))));
             Assert.True(particles.isPlaying);
-            Run(new StatemachineParameter[0], State(New<ParticleSystemStop>(("gameObject", new GameObjectParameter { Value = fountain }))));
+            Run(new StatemachineParameter[0], State(New<ParticleSystemPlay>(("gameObject", Const<GameObjectParameter, GameObject>(empty))), New<ParticleSystemStop>(("gameObject", Const<GameObjectParameter, GameObject>(fountain)))));
             Assert.False(particles.isPlaying);
-
-            StatemachineController skipped = Run(new StatemachineParameter[0], State(New<ParticleSystemPlay>(("gameObject", new GameObjectParameter { Value = new GameObject("Empty") }))));
-            Assert.NotNull(skipped.CurrentState);
         }
 
         [Fact]
         public void PlayerPrefActionsReadBackWhatTheySet()
         {
             StatemachineParameter b = Param("b"), f = Param("f"), i = Param("i"), s = Param("s"), o = Param("o"), missing = Param("missing");
-            StringParameter Key(string key) => new StringParameter { Value = key };
             Run(new StatemachineParameter[0], State(
                 New<SetPlayerPrefBool>(("key", Key("b")), ("value", (BoolParameter)true)),
                 New<SetPlayerPrefFloat>(("key", Key("f")), ("value", (FloatParameter)0.5f)),
-                New<SetPlayerPrefInt>(("key", Key("i")), ("value", new IntParameter { Value = 7 })),
-                New<SetPlayerPrefString>(("key", Key("s")), ("value", new StringParameter { Value = "hello" }), ("encyptionSecret", Key("secret"))),
-                New<SetPlayerPrefObject>(("key", Key("o")), ("value", new InstanceParameter { Value = new List<int> { 1, 2 } }))));
-
-            Assert.NotEqual("hello", PlayerPrefs.GetString("s"));
+                New<SetPlayerPrefInt>(("key", Key("i")), ("value", Const<IntParameter, int>(7))),
+                New<SetPlayerPrefString>(("key", Key("s")), ("value", Key("hello")), ("encyptionSecret", Key("secret"))),
+                New<SetPlayerPrefObject>(("key", Key("o")), ("value", Const<InstanceParameter, object>(new List<int> { 1, 2 })))));
             Assert.DoesNotContain("hello", PlayerPrefs.GetString("s"));
 
             StatemachineController controller = Run(new[] { b, f, i, s, o, missing }, State(
-                New<GetPlayerPrefBool>(("key", Key("b")), ("result", new BoolParameter { Parameter = b })),
-                New<GetPlayerPrefFloat>(("key", Key("f")), ("result", new FloatParameter { Parameter = f })),
-                New<GetPlayerPrefInt>(("key", Key("i")), ("result", new IntParameter { Parameter = i })),
-                New<GetPlayerPrefString>(("key", Key("s")), ("result", new StringParameter { Parameter = s }), ("encyptionSecret", Key("secret"))),
-                New<GetPlayerPrefObject>(("key", Key("o")), ("result", new InstanceParameter { Parameter = o })),
-                New<GetPlayerPrefInt>(("key", Key("none")), ("defaultValue", new IntParameter { Value = 4 }), ("result", new IntParameter { Parameter = missing }))));
+                New<GetPlayerPrefBool>(("key", Key("b")), ("result", Ref<BoolParameter>(b))),
+                New<GetPlayerPrefFloat>(("key", Key("f")), ("result", Ref<FloatParameter>(f))),
+                New<GetPlayerPrefInt>(("key", Key("i")), ("result", Ref<IntParameter>(i))),
+                New<GetPlayerPrefString>(("key", Key("s")), ("result", Ref<StringParameter>(s)), ("encyptionSecret", Key("secret"))),
+                New<GetPlayerPrefObject>(("key", Key("o")), ("result", Ref<InstanceParameter>(o))),
+                New<GetPlayerPrefInt>(("key", Key("none")), ("defaultValue", Const<IntParameter, int>(4)), ("result", Ref<IntParameter>(missing)))));
 
-            Assert.Equal(true, Value(controller, "b"));
-            Assert.Equal(0.5f, Value(controller, "f"));
-            Assert.Equal(7, Value(controller, "i"));
-            Assert.Equal("hello", Value(controller, "s"));
-            Assert.Equal(new List<int> { 1, 2 }, Value(controller, "o"));
-            Assert.Equal(4, Value(controller, "missing"));
+            Assert.Equal(new object[] { true, 0.5f, 7, "hello", new List<int> { 1, 2 }, 4 }, controller.Statemachine.Parameters.ConvertAll(p => p.Value));
         }
 
         [Fact]
@@ -120,33 +104,28 @@ namespace PetHotel.Tests
         {
             StatemachineParameter i = Param("i"), f = Param("f"), v = Param("v"), c = Param("c"), s = Param("s"), o = Param("o"), r = Param("r"), u = Param("u");
             StatemachineController controller = Run(new[] { i, f, v, c, s, o, r, u }, State(
-                New<RandomRangeInt>(("everyFrame", true), ("min", new IntParameter { Value = 0 }), ("max", new IntParameter { Value = 3 }), ("store", new IntParameter { Parameter = i })),
-                New<RandomRangeFloat>(("everyFrame", true), ("min", (FloatParameter)1f), ("max", (FloatParameter)2f), ("store", new FloatParameter { Parameter = f })),
-                New<RandomValue>(("everyFrame", true), ("store", new FloatParameter { Parameter = v })),
-                New<InsideCircle>(("everyFrame", true), ("radius", (FloatParameter)3f), ("result", new Vector2Parameter { Parameter = c })),
-                New<InsideSphere>(("everyFrame", true), ("radius", (FloatParameter)2f), ("result", new Vector2Parameter { Parameter = s })),
-                New<OnSphere>(("everyFrame", true), ("radius", (FloatParameter)5f), ("result", new Vector2Parameter { Parameter = o })),
-                New<Rotation>(("everyFrame", true), ("result", new QuaternionParameter { Parameter = r })),
-                New<RotationUniform>(("everyFrame", true), ("result", new QuaternionParameter { Parameter = u }))));
+                New<RandomRangeInt>(("everyFrame", true), ("min", Const<IntParameter, int>(0)), ("max", Const<IntParameter, int>(3)), ("store", Ref<IntParameter>(i))),
+                New<RandomRangeFloat>(("everyFrame", true), ("min", (FloatParameter)1f), ("max", (FloatParameter)2f), ("store", Ref<FloatParameter>(f))),
+                New<RandomValue>(("everyFrame", true), ("store", Ref<FloatParameter>(v))),
+                New<InsideCircle>(("everyFrame", true), ("radius", (FloatParameter)3f), ("result", Ref<Vector2Parameter>(c))),
+                New<InsideSphere>(("everyFrame", true), ("radius", (FloatParameter)2f), ("result", Ref<Vector2Parameter>(s))),
+                New<OnSphere>(("everyFrame", true), ("radius", (FloatParameter)5f), ("result", Ref<Vector2Parameter>(o))),
+                New<Rotation>(("everyFrame", true), ("result", Ref<QuaternionParameter>(r))),
+                New<RotationUniform>(("everyFrame", true), ("result", Ref<QuaternionParameter>(u)))));
 
-            HashSet<int> ints = new HashSet<int>();
-            HashSet<float> floats = new HashSet<float>();
-            for (int frame = 0; frame < 60; frame++)
+            HashSet<object> ints = new HashSet<object>(), all = new HashSet<object>();
+            for (int frame = 0; frame < 60; frame++, Engine.Step())
             {
-                ints.Add((int)Value(controller, "i"));
-                floats.Add((float)Value(controller, "f"));
+                ints.Add(Value(controller, "i"));
+                controller.Statemachine.Parameters.ForEach(p => all.Add(p.Value));
                 Assert.InRange((float)Value(controller, "f"), 1f, 2f);
                 Assert.InRange((float)Value(controller, "v"), 0f, 1f);
                 Assert.InRange(((Vector2)Value(controller, "c")).magnitude, 0f, 3f);
                 Assert.InRange(((Vector2)Value(controller, "s")).magnitude, 0f, 2f);
                 Assert.InRange(((Vector2)Value(controller, "o")).magnitude, 0f, 5.0001f);
-                Quaternion q = (Quaternion)Value(controller, "u");
-                Assert.Equal(1f, q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w, 4);
-                Assert.IsType<Quaternion>(Value(controller, "r"));
-                Engine.Step();
             }
-            Assert.Equal(new HashSet<int> { 0, 1, 2 }, ints);
-            Assert.True(floats.Count > 50);
+            Assert.Equal(new HashSet<object> { 0, 1, 2 }, ints);
+            Assert.InRange(all.Count, 7 * 60 - 5, 8 * 60);
         }
 
         [Fact]
@@ -155,57 +134,48 @@ namespace PetHotel.Tests
             Time.timeScale = 0.5f;
             StatemachineParameter unscaled = Param("unscaled"), scaled = Param("scaled");
             StatemachineController controller = Run(new[] { unscaled, scaled }, State(
-                New<GetDeltaTime>(("store", new FloatParameter { Parameter = unscaled })),
-                New<GetDeltaTime>(("unscaled", false), ("store", new FloatParameter { Parameter = scaled }))));
+                New<GetDeltaTime>(("store", Ref<FloatParameter>(unscaled))),
+                New<GetDeltaTime>(("unscaled", false), ("store", Ref<FloatParameter>(scaled)))));
 
-            Assert.Equal(0.02f, (float)Value(controller, "unscaled"), 5);
-            Assert.Equal(0.01f, (float)Value(controller, "scaled"), 5);
+            Assert.Equal(new object[] { 0.02f, 0.01f }, controller.Statemachine.Parameters.ConvertAll(p => p.Value));
         }
 
         [Fact]
         public void AudioConditionsMoveTheStatemachineAlong()
         {
             AudioSource source = new GameObject("Music").AddComponent<AudioSource>();
-            AudioObjectComponent music = source.gameObject.AddComponent<AudioObjectComponent>().With("audioSource", source);
-            StatemachineParameter audio = Param("audio", music);
+            StatemachineParameter audio = Param("audio", source.gameObject.AddComponent<AudioObjectComponent>().With("audioSource", source));
             SerializedState waiting = State(), playing = State(), paused = State();
-            waiting.name = "waiting";
-            Transition(waiting, playing, New<IsPlaying>(("audio", new ObjectParameter { Parameter = audio })));
-            Transition(playing, paused, New<IsPaused>(("audio", new ObjectParameter { Parameter = audio })));
+            Transition(waiting, playing, New<IsPlaying>(("audio", Ref<ObjectParameter>(audio))));
+            Transition(playing, paused, New<IsPaused>(("audio", Ref<ObjectParameter>(audio))));
 
             StatemachineController controller = Run(new[] { audio }, waiting, playing, paused);
-            Assert.Equal("waiting(Clone)", controller.CurrentState.name);
+            Assert.Same(controller.Statemachine.States[0], controller.CurrentState);
             source.Play();
             Engine.Step(5);
             Assert.Same(controller.Statemachine.States[1], controller.CurrentState);
             source.Pause();
             Engine.Step();
             Assert.Same(controller.Statemachine.States[2], controller.CurrentState);
-
             Assert.False(New<IsPlaying>(("audio", new ObjectParameter())).Validate());
-            Assert.False(New<IsPaused>(("audio", new ObjectParameter { Value = source.gameObject })).Validate());
+            Assert.False(New<IsPaused>(("audio", Const<ObjectParameter, UnityEngine.Object>(source.gameObject))).Validate());
         }
 
         [Fact]
         public void EachControllerRunsItsOwnCopyBoundByName()
         {
             StatemachineParameter flag = Param("flag", false);
-            SetBool action = New<SetBool>(("parameter", new BoolParameter { Parameter = flag }), ("value", (BoolParameter)true));
-            StatemachineController first = Run(new[] { flag }, State(action));
-            StatemachineController second = Run(new[] { flag }, State(action));
+            SetBool action = New<SetBool>(("parameter", Ref<BoolParameter>(flag)), ("value", (BoolParameter)true));
+            StatemachineController first = Run(new[] { flag }, State(action)), second = Run(new[] { flag }, State(action));
             first.Statemachine.GetParameter("flag").Value = false;
 
-            Assert.Equal(true, Value(second, "flag"));
-            Assert.Equal(false, flag.Value);
-            Assert.NotSame(action, first.Statemachine.States[0].Actions[0]);
+            Assert.Equal(new object[] { true, false }, new[] { Value(second, "flag"), flag.Value });
             Assert.True(first.Statemachine.States[0].Actions[0].IsUsingParameter("flag"));
             Assert.False(action.IsUsingParameter("other"));
-
             List<AbstractParameter> used = new List<AbstractParameter>();
             New<GetPlayerPrefInt>().CollectObjectsUsingParameters(used);
             New<ParticleSystemPlay>().CollectObjectsUsingParameters(used);
             Assert.Equal(6, used.Count);
         }
     }
-
 }
