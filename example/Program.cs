@@ -12,7 +12,6 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        Engine.Reset();
         Scene.Build();
         Engine.Step();
         string line;

@@ -1,16 +1,71 @@
-// The host's scene: the GameObjects a Unity scene file would hold, composed in code.
+// The host's scene: the GameObjects a Unity scene file would hold, composed in code, with the
+// assets its serialized fields reference taken from the Resources.
+using PetHotel.Platform;
+using PetHotel.Platform.IAP;
+using PetHotel.UI;
+using PetHotel.UI.Dialogs;
+using PetHotel.UI.Menus.HUD;
+using PetHotel.UI.Menus.MainMenu;
+using elbeRo.UI.Menu;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scene
 {
     /// <summary>
-    /// Builds the scene under an inactive root, as a scene is loaded, then activates it so that
+    /// Builds the scene under inactive roots, as a scene is loaded, then activates it so that
     /// every serialized field is set before Awake.
     /// </summary>
     public static void Build()
     {
-        GameObject camera = new GameObject("Main Camera");
-        camera.SetActive(false);
-        camera.SetActive(true);
+        new GameObject("Main Camera");
+        GameObject ui = new GameObject("UI", typeof(RectTransform));
+        ui.SetActive(false);
+
+        Transform menus = Add(ui.transform, "MenuManager").transform;
+        GameObject main = Add(menus, "MainMenu");
+        GameObject achievements = Add(main.transform, "AchievementsButton");
+        main.AddComponent<UIMainMenu>()
+            .With("playButton", Add(main.transform, "PlayButton"))
+            .With("optionsButton", Add(main.transform, "OptionsButton"))
+            .With("achievementsButton", achievements)
+            .With("iapButton", Add(main.transform, "ShopButton"))
+            .With("moreGameButton", Add(main.transform, "MoreGamesButton"))
+            .With("achievementsButtonIcon", Add(achievements.transform, "AchievementsIcon").AddComponent<Image>())
+            .With("gameServicesIcon", Resources.Load<Sprite>("Sprites/GameServices"))
+            .With("gameCenterIcon", Resources.Load<Sprite>("Sprites/GameCenter"))
+            .With("gameCircleIcon", Resources.Load<Sprite>("Sprites/GameCircle"))
+            .With("defaultAchievementsIcon", Resources.Load<Sprite>("Sprites/Achievements"))
+            .With("fontNormal", Resources.Load<Font>("Fonts/Normal"))
+            .With("fontBold", Resources.Load<Font>("Fonts/Bold"))
+            .With("fontCounter", Resources.Load<Font>("Fonts/Counter"));
+        Add(menus, "HUD", false).AddComponent<UIHUDMenu>();
+        Dialog<UIOptionsDialog>(menus, "Options");
+        Dialog<UIIAPShopDialog>(menus, "Shop");
+        UIMessageBoxYesNoDialog box = Dialog<UIMessageBoxYesNoDialog>(menus, "MessageBox");
+        box.With("title", Add(box.transform, "Title").AddComponent<Text>())
+            .With("message", Add(box.transform, "Message").AddComponent<Text>())
+            .With("yesButton", Add(box.transform, "Yes"))
+            .With("noButton", Add(box.transform, "No"));
+        menus.gameObject.AddComponent<MenuManager>();
+        Add(ui.transform, "ShutterMask", false).AddComponent<UIShutterMask>();
+        ui.AddComponent<NetworkReachabilityObserver>();
+        ui.AddComponent<IAPManager>();
+
+        ui.SetActive(true);
+    }
+
+    private static GameObject Add(Transform parent, string name, bool active = true)
+    {
+        GameObject go = new GameObject(name, typeof(RectTransform));
+        go.transform.SetParent(parent, false);
+        go.SetActive(active);
+        return go;
+    }
+
+    private static T Dialog<T>(Transform menus, string name) where T : Component
+    {
+        GameObject dialog = Add(menus, name, false);
+        return dialog.AddComponent<T>().With("closeButton", Add(dialog.transform, name + "Close"));
     }
 }

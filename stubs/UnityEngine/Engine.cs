@@ -57,7 +57,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Empties the scene and sets the clock and input back.
+        /// Empties the scene and sets the clock, input, device and sign-in back.
         /// </summary>
         public static void Reset()
         {
@@ -66,6 +66,9 @@ namespace UnityEngine
             routines.Clear();
             Time.Reset();
             Input.EndFrame();
+            Application.isEditor = false;
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            Social.localUser = new Social.LocalUser();
         }
 
         private static IEnumerable<Behaviour> All()
@@ -218,11 +221,6 @@ namespace UnityEngine
             Console.WriteLine(message);
         }
 
-        public static void LogError(object message)
-        {
-            Console.WriteLine("Error: " + message);
-        }
-
         public static void LogException(Exception exception)
         {
             Console.WriteLine("Exception: " + exception);
@@ -232,12 +230,8 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
-        Tab = 9,
         Return = 13,
         Escape = 27,
-        Space = 32,
-        BackQuote = 96,
     }
 
     /// <summary>

@@ -131,49 +131,6 @@ namespace UnityEngine
             foreach (Transform child in transform.children)
                 child.gameObject.Collect(found, includeInactive);
         }
-
-        /// <summary>
-        /// Copies a hierarchy; references inside it point to the copies, others are kept.
-        /// </summary>
-        internal static GameObject Clone(GameObject original, Transform parent)
-        {
-            Dictionary<object, object> map = new Dictionary<object, object>();
-            GameObject copy = CloneTree(original, map);
-            copy.name = original.name + "(Clone)";
-            foreach (KeyValuePair<object, object> pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
-                Serialization.Copy(pair.Key, pair.Value, map);
-            copy.transform.SetParent(parent);
-            if (copy.activeInHierarchy)
-                copy.Propagate(true);
-            return copy;
-        }
-
-        private static GameObject CloneTree(GameObject original, Dictionary<object, object> map)
-        {
-            GameObject copy = new GameObject(original.name, original.transform.GetType()) { active = original.active };
-            Engine.roots.Remove(copy);
-            copy.transform.localPosition = original.transform.localPosition;
-            copy.transform.localScale = original.transform.localScale;
-            copy.transform.localEulerAngles = original.transform.localEulerAngles;
-            map[original] = copy;
-            map[original.transform] = copy.transform;
-            foreach (Component component in original.components.Where(c => !(c is Transform)))
-            {
-                Component clone = (Component)Activator.CreateInstance(component.GetType(), true);
-                clone.gameObject = copy;
-                if (component is Behaviour b)
-                    ((Behaviour)clone).enabledSelf = b.enabledSelf;
-                copy.components.Add(clone);
-                map[component] = clone;
-            }
-            foreach (Transform child in original.transform.children)
-            {
-                GameObject childCopy = CloneTree(child.gameObject, map);
-                childCopy.transform.parentTransform = copy.transform;
-                copy.transform.children.Add(childCopy.transform);
-            }
-            return copy;
-        }
     }
 
     public class Component : Object

@@ -63,19 +63,12 @@ namespace UnityEngine
         /// </summary>
         public static T Instantiate<T>(T original) where T : Object
         {
-            if (original is GameObject go)
-                return GameObject.Clone(go, null) as T;
             Object copy = (Object)Serialization.Create(original.GetType());
             Serialization.Copy(original, copy, new Dictionary<object, object>());
             copy.name = original.name + "(Clone)";
             if (copy is ScriptableObject)
                 Engine.Awaken(copy);
             return (T)copy;
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return GameObject.Clone(original as GameObject, parent) as T;
         }
 
         public static void Destroy(Object obj)

@@ -49,4 +49,10 @@ namespace UnityEngine.UI
     {
         public string text;
     }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public bool preserveAspect;
+    }
 }

@@ -11,6 +11,7 @@ using PetHotel.Platform;
 using PetHotel.Platform.IAP;
 using PetHotel.Platform.Social;
 using PetHotel.Platform.Social.Achievements;
+using PetHotel.Extensions;
 using PetHotel.UI.Dialogs;
 using Object = UnityEngine.Object;
 

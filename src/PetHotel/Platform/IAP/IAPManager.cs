@@ -1,0 +1,42 @@
+using Billing;
+using PetHotel.UI.Dialogs;
+using UnityEngine;
+
+namespace PetHotel.Platform.IAP
+{
+    /// <summary>
+    /// The scene's connection to the store of in-app purchases.
+    /// </summary>
+    [AddComponentMenu("PetHotel/Platform/IAP Manager")]
+    public sealed class IAPManager : MonoBehaviourSingleton<IAPManager>
+    {
+        /*****************************************************************************/
+        // Public Methods
+        /*****************************************************************************/
+
+        public bool IsConnected { get; private set; }
+
+        /// <summary>
+        /// Whether a connecting dialog shows while TryConnect connects.
+        /// </summary>
+        public bool ShowConnectingDialogs { get; set; } = true;
+
+        public void TryConnect()
+        {
+            bool showDialog = ShowConnectingDialogs;
+            if (showDialog)
+            {
+                UIMessageBoxYesNoDialog.Instance.Show("IAP.Connecting", "IAP.Connecting.Message", 0, null, null);
+            }
+
+            BillingService.Connect(connected =>
+            {
+                IsConnected = connected;
+                if (showDialog)
+                {
+                    UIMessageBoxYesNoDialog.Instance.Close();
+                }
+            });
+        }
+    }
+}

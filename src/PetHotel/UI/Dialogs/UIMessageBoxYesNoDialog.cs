@@ -1,0 +1,76 @@
+using System;
+using elbeRo.UI.UGUI;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace PetHotel.UI.Dialogs
+{
+    /// <summary>
+    /// A localized message with the buttons asked for; each button closes it, then calls its
+    /// action.
+    /// </summary>
+    [AddComponentMenu("PetHotel/UI/Dialogs/UI: MessageBoxYesNoDialog")]
+    public sealed class UIMessageBoxYesNoDialog : AbstractDialog<UIMessageBoxYesNoDialog>
+    {
+        [Flags]
+        public enum MessageBoxButtons
+        {
+            Yes = 1 << 0,
+            No = 1 << 1,
+        }
+
+        /*****************************************************************************/
+        // Members
+        /*****************************************************************************/
+
+        [SerializeField]
+        private Text title;
+
+        [SerializeField]
+        private Text message;
+
+        [SerializeField]
+        private GameObject yesButton;
+
+        [SerializeField]
+        private GameObject noButton;
+
+        private Action yes;
+
+        private Action no;
+
+        /*****************************************************************************/
+        // Public Methods
+        /*****************************************************************************/
+
+        public void Show(string titleKey, string messageKey, MessageBoxButtons buttons, Action yes, Action no)
+        {
+            title.text = Localizer.Get(titleKey);
+            message.text = Localizer.Get(messageKey);
+            yesButton.SetActive((buttons & MessageBoxButtons.Yes) != 0);
+            noButton.SetActive((buttons & MessageBoxButtons.No) != 0);
+            this.yes = yes;
+            this.no = no;
+            Show();
+        }
+
+        /*****************************************************************************/
+        // Protected / Private Methods
+        /*****************************************************************************/
+
+        protected override void Awake()
+        {
+            base.Awake();
+            UGUIEventListener.Get(yesButton).onPointerClick += button =>
+            {
+                onClosed = yes;
+                Close();
+            };
+            UGUIEventListener.Get(noButton).onPointerClick += button =>
+            {
+                onClosed = no;
+                Close();
+            };
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using elbeRo.UI.Menu;
+using elbeRo.UI.Transition;
+using UnityEngine;
+
+namespace PetHotel.UI
+{
+    /// <summary>
+    /// Covers the whole screen while the game switches what is behind it.
+    /// </summary>
+    [AddComponentMenu("PetHotel/UI/UI: ShutterMask")]
+    public sealed class UIShutterMask : AbstractMenuSingleton<UIShutterMask>
+    {
+        /*****************************************************************************/
+        // Public Methods
+        /*****************************************************************************/
+
+        /// <summary>
+        /// Calls onShow, covers the screen (tweened or at once), then calls onCovered.
+        /// </summary>
+        public void Show(Action onShow, Action onCovered, bool tween)
+        {
+            if (onShow != null)
+            {
+                onShow();
+            }
+
+            if (tween)
+            {
+                this.TweenIn(onCovered);
+            }
+            else
+            {
+                Show(false);
+                if (onCovered != null)
+                {
+                    onCovered();
+                }
+            }
+        }
+
+        public void Hide(Action onHidden)
+        {
+            this.TweenOut(onHidden);
+        }
+    }
+}
