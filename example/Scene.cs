@@ -1,5 +1,6 @@
 // The host's scene: the GameObjects a Unity scene file would hold, composed in code, with the
 // assets its serialized fields reference taken from the Resources.
+using PetHotel.Debugging;
 using PetHotel.Platform;
 using PetHotel.Platform.IAP;
 using PetHotel.UI;
@@ -51,6 +52,12 @@ public static class Scene
         Add(ui.transform, "ShutterMask", false).AddComponent<UIShutterMask>();
         ui.AddComponent<NetworkReachabilityObserver>();
         ui.AddComponent<IAPManager>();
+        GameObject console = Add(ui.transform, "Console");
+        GameObject gui = Add(console.transform, "ConsoleGUI");
+        console.AddComponent<DeveloperConsole>()
+            .With("gui", gui)
+            .With("output", Add(gui.transform, "ConsoleOutput").AddComponent<Text>())
+            .With("stats", Add(gui.transform, "Stats", false).AddComponent<Text>());
 
         ui.SetActive(true);
     }

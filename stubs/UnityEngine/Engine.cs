@@ -279,6 +279,8 @@ namespace UnityEngine
 
         public static bool isEditor { get; set; }
 
+        public static string version => "1.0";
+
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         /// <summary>

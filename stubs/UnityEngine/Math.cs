@@ -87,6 +87,7 @@ namespace UnityEngine
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Clamp01(float f) => Math.Clamp(f, 0f, 1f);
         public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
+        public static float Round(float f) => (float)Math.Round(f);
     }
 
     public static class Random

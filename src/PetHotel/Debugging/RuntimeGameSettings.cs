@@ -50,7 +50,7 @@ namespace PetHotel.Debugging
             sb.Append("rosebud - 1000 credits\n");
             sb.Append("playerprefs - playerprefs commands\n");
             sb.Append("screenshot - screen shot commands\n");
-            sb.Append("achievements - screen shot commands\n");
+            sb.Append("achievements - achievements commands\n");
             sb.Append("stats - game client stats commands\n");
             return sb.ToString();
         }

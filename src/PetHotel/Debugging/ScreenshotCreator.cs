@@ -1,0 +1,25 @@
+using System.IO;
+using UnityEngine;
+
+namespace PetHotel.Debugging
+{
+    /// <summary>
+    /// Saves the screen as a PNG under Application.persistentDataPath.
+    /// </summary>
+    public static class ScreenshotCreator
+    {
+        /*****************************************************************************/
+        // Public Methods
+        /*****************************************************************************/
+
+        public static void PerformScreenshot(bool log, string fileName, int size)
+        {
+            string path = Path.Combine(Application.persistentDataPath, fileName + ".png");
+            ScreenCapture.CaptureScreenshot(path, size);
+            if (log)
+            {
+                Debug.Log("Screenshot saved: " + path);
+            }
+        }
+    }
+}
