@@ -1,12 +1,15 @@
 // The host's scene: the GameObjects a Unity scene file would hold, composed in code, with the
 // assets its serialized fields reference taken from the Resources.
 using PetHotel.Debugging;
+using PetHotel.GameLogic.Tutorial;
 using PetHotel.Platform;
 using PetHotel.Platform.IAP;
 using PetHotel.UI;
 using PetHotel.UI.Dialogs;
 using PetHotel.UI.Menus.HUD;
 using PetHotel.UI.Menus.MainMenu;
+using PetHotel.UI.Menus.MinigameEnclosure;
+using elbeRo.Statemachine;
 using elbeRo.UI.Menu;
 using UnityEngine;
 using UnityEngine.UI;
@@ -40,7 +43,10 @@ public static class Scene
             .With("fontNormal", Resources.Load<Font>("Fonts/Normal"))
             .With("fontBold", Resources.Load<Font>("Fonts/Bold"))
             .With("fontCounter", Resources.Load<Font>("Fonts/Counter"));
-        Add(menus, "HUD", false).AddComponent<UIHUDMenu>();
+        GameObject hud = Add(menus, "HUD", false);
+        hud.AddComponent<UIHUDMenu>().With("collectTarget", Add(hud.transform, "CollectTarget").AddComponent<Image>());
+        GameObject minigame = Add(menus, "MinigameEnclosure", false);
+        minigame.AddComponent<UIMinigameEnclosure>().With("collectedItem", Add(minigame.transform, "CollectedItem").AddComponent<Image>());
         Dialog<UIOptionsDialog>(menus, "Options");
         Dialog<UIIAPShopDialog>(menus, "Shop");
         UIMessageBoxYesNoDialog box = Dialog<UIMessageBoxYesNoDialog>(menus, "MessageBox");
@@ -50,6 +56,7 @@ public static class Scene
             .With("noButton", Add(box.transform, "No"));
         menus.gameObject.AddComponent<MenuManager>();
         Add(ui.transform, "ShutterMask", false).AddComponent<UIShutterMask>();
+        ui.AddComponent<UICanvas>();
         ui.AddComponent<NetworkReachabilityObserver>();
         ui.AddComponent<IAPManager>();
         GameObject console = Add(ui.transform, "Console");
@@ -59,7 +66,13 @@ public static class Scene
             .With("output", Add(gui.transform, "ConsoleOutput").AddComponent<Text>())
             .With("stats", Add(gui.transform, "Stats", false).AddComponent<Text>());
 
+        GameObject world = new GameObject("World");
+        world.SetActive(false);
+        Add(world.transform, "Tutorial").AddComponent<TutorialBehaviour>()
+            .With("tutorial", Resources.Load<SerializedStatemachine>("Statemachines/Tutorial"));
+
         ui.SetActive(true);
+        world.SetActive(true);
     }
 
     private static GameObject Add(Transform parent, string name, bool active = true)

@@ -1,4 +1,4 @@
-// Replaces the GoKit tween library: Go.to starts a tween on a Transform that runs frame by frame on
+// Replaces the GoKit tween library: Go.to starts a tween (scale, position, shake) on a Transform that runs frame by frame on
 // the engine stand-in, and only the members the game calls are here.
 using System;
 using System.Collections.Generic;
@@ -68,7 +68,13 @@ public sealed class GoTweenConfig
 
     public GoTweenConfig scale(Vector3 endValue, bool isRelative = false)
     {
-        properties.Add(new ScaleProperty { end = endValue, relative = isRelative });
+        properties.Add(new VectorProperty { end = endValue, relative = isRelative });
+        return this;
+    }
+
+    public GoTweenConfig position(Vector3 endValue, bool isRelative = false)
+    {
+        properties.Add(new VectorProperty { end = endValue, relative = isRelative, position = true });
         return this;
     }
 
@@ -139,22 +145,29 @@ internal abstract class GoTweenProperty
     public abstract void Apply(float eased, float progress);
 }
 
-internal sealed class ScaleProperty : GoTweenProperty
+/// <summary>
+/// Tweens the local scale, or the position.
+/// </summary>
+internal sealed class VectorProperty : GoTweenProperty
 {
     public Vector3 end;
-    public bool relative;
+    public bool relative, position;
     private Transform target;
     private Vector3 start;
 
     public override void Prepare(Transform target)
     {
         this.target = target;
-        start = target.localScale;
+        start = position ? target.position : target.localScale;
     }
 
     public override void Apply(float eased, float progress)
     {
-        target.localScale = start + ((relative ? start + end : end) - start) * eased;
+        Vector3 value = start + ((relative ? start + end : end) - start) * eased;
+        if (position)
+            target.position = value;
+        else
+            target.localScale = value;
     }
 }
 

@@ -136,7 +136,7 @@ namespace UnityEngine
         {
             foreach (Routine r in routines.ToArray())
             {
-                if (!r.handle.done && (r.wait is Coroutine c ? c.done : r.wait is WaitForEndOfFrame == endOfFrame))
+                if (!r.handle.done && (r.wait is Coroutine c ? c.done : r.wait is WaitForSeconds w ? !endOfFrame && Time.time >= w.until : r.wait is WaitForEndOfFrame == endOfFrame))
                     Advance(r);
             }
             routines = routines.Where(r => !r.handle.done).ToList();
@@ -212,6 +212,16 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
+    }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float until;
+
+        public WaitForSeconds(float seconds)
+        {
+            until = Time.time + seconds;
+        }
     }
 
     public static class Debug

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: AudioSource and AudioClip (no sound is made; the source keeps
-// its time while playing and when paused) and ParticleSystem (no particles are drawn).
+// its time while playing and when paused, and logs what it plays), Animator (logs its triggers)
+// and ParticleSystem (no particles are drawn).
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -17,6 +18,7 @@ namespace UnityEngine
 
         public void Play()
         {
+            Debug.Log("Audio: " + (clip ? clip.name : name));
             time = 0f;
             isPlaying = true;
         }
@@ -44,6 +46,17 @@ namespace UnityEngine
             time += Time.deltaTime;
             if (clip && time >= clip.length)
                 Stop();
+        }
+    }
+
+    /// <summary>
+    /// Logs the triggers it is given.
+    /// </summary>
+    public class Animator : Behaviour
+    {
+        public void SetTrigger(string name)
+        {
+            Debug.Log($"Animator {gameObject.name}: {name}");
         }
     }
 

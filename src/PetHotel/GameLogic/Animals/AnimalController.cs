@@ -1,11 +1,8 @@
-using CDK.R31;
-using P31RestKit.Data;
 using PetHotel.GameLogic.Agent;
 using PetHotel.GameLogic.Items;
 using PetHotel.GameLogic.Minigames;
 using PetHotel.GameLogic.Minigames.Statemachine;
 using PetHotel.GameLogic.Player;
-using PetHotel.R31Entities;
 using PetHotel.UI;
 using PetHotel.UI.Menus;
 using PetHotel.UI.Menus.HUD;

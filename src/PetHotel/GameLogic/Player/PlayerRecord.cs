@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using PetHotel.Events.Player;
 using PetHotel.Events.Player.Inventory;
 using PetHotel.GameLogic.Items;
+using PetHotel.GameLogic.Tutorial;
 
 namespace PetHotel.GameLogic.Player
 {
@@ -17,6 +18,8 @@ namespace PetHotel.GameLogic.Player
         public int Credits { get; set; }
 
         public List<ItemRecord> Items { get; private set; } = new List<ItemRecord>();
+
+        public TutorialRecord Tutorial { get; private set; } = new TutorialRecord();
 
         /// <summary>
         /// Adds the item to the inventory, on the stack of the same item when there is one.

@@ -1,0 +1,34 @@
+using elbeRo.Statemachine;
+using PetHotel.GameLogic.Minigames.Statemachine;
+
+namespace PetHotel.GameLogic.Minigames
+{
+    /// <summary>
+    /// What a minigame is played on.
+    /// </summary>
+    public interface IMinigameTarget
+    {
+        MinigameRuntime CurrentMinigameRuntime { get; set; }
+    }
+}
+
+namespace PetHotel.GameLogic.Minigames.Statemachine
+{
+    /// <summary>
+    /// A running minigame: the controller of its statemachine.
+    /// </summary>
+    public sealed class MinigameRuntime
+    {
+        public MinigameRuntime(StatemachineController controller)
+        {
+            Controller = controller;
+        }
+
+        public StatemachineController Controller { get; private set; }
+
+        public static implicit operator bool(MinigameRuntime obj)
+        {
+            return !ReferenceEquals(obj, null);
+        }
+    }
+}
