@@ -11,9 +11,6 @@ public abstract class GameEvent
 	{}
 }
 
-/// <summary>
-/// Delivers each raised event to the listeners of its type.
-/// </summary>
 public sealed class EventSystem
 {
 	private static readonly EventSystem instance = new EventSystem();

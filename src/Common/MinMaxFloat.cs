@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// A range of floats, e.g. the delay between two wobbles.
-/// </summary>
 [Serializable]
 public struct MinMaxFloat
 {
@@ -16,9 +13,6 @@ public struct MinMaxFloat
 		this.max = max;
 	}
 
-	/// <summary>
-	/// A random value between min and max, both included.
-	/// </summary>
 	public float RandomRange()
 	{
 		return UnityEngine.Random.Range(min, max);

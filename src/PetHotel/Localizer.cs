@@ -10,15 +10,7 @@ namespace PetHotel
     /// </summary>
     public static class Localizer
     {
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         private static Dictionary<string, string> texts;
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public static string Get(string key, params object[] args)
         {

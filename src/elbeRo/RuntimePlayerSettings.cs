@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace elbeRo
 {
-	/// <summary>
-	/// The player settings of the build, read at runtime.
-	/// </summary>
 	public static class RuntimePlayerSettings
 	{
 		public static string BundleVersion

@@ -35,9 +35,6 @@ public sealed class Coroutine
         runner.StartCoroutine(Run());
     }
 
-    /// <summary>
-    /// Stops the job at its next step.
-    /// </summary>
     public void Kill()
     {
         killed = true;

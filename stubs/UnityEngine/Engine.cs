@@ -16,9 +16,6 @@ namespace UnityEngine
         private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         private static List<Routine> routines = new List<Routine>();
 
-        /// <summary>
-        /// The scene's root GameObjects.
-        /// </summary>
         public static GameObject[] Roots => roots.ToArray();
 
         private sealed class Routine
@@ -244,9 +241,6 @@ namespace UnityEngine
         Escape = 27,
     }
 
-    /// <summary>
-    /// Keys and text are fed by the host and last one frame.
-    /// </summary>
     public static class Input
     {
         private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
@@ -260,9 +254,6 @@ namespace UnityEngine
             down.Add(key);
         }
 
-        /// <summary>
-        /// Types the text, then Return.
-        /// </summary>
         public static void Type(string text)
         {
             inputString = text + "\n";

@@ -94,14 +94,8 @@ namespace UnityEngine
     {
         private static readonly System.Random random = new System.Random();
 
-        /// <summary>
-        /// Between 0 and 1, both included.
-        /// </summary>
         public static float value => random.Next(0, (1 << 24) + 1) / (float)(1 << 24);
 
-        /// <summary>
-        /// Between min and max, both included.
-        /// </summary>
         public static float Range(float min, float max) => min + (max - min) * value;
 
         /// <summary>

@@ -49,9 +49,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Logs the triggers it is given.
-    /// </summary>
     public class Animator : Behaviour
     {
         public void SetTrigger(string name)

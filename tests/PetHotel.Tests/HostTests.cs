@@ -6,9 +6,6 @@ namespace PetHotel.Tests
 {
     public class HostTests : SceneTest
     {
-        /// <summary>
-        /// Runs the host on the given input lines and returns what it printed.
-        /// </summary>
         public static string RunHost(string input)
         {
             TextReader stdin = Console.In;

@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace PetHotel.Tests
 {
-    /// <summary>
-    /// Builds statemachine assets as the editor saves them, and runs them in a controller.
-    /// </summary>
     public abstract class StatemachineTest : SceneTest
     {
         protected static StatemachineParameter Param(string name, object value = null)

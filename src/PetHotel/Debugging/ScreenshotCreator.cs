@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace PetHotel.Debugging
 {
-    /// <summary>
-    /// Saves the screen as a PNG under Application.persistentDataPath.
-    /// </summary>
     public static class ScreenshotCreator
     {
         /*****************************************************************************/

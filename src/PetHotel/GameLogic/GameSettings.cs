@@ -3,20 +3,9 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic
 {
-    /// <summary>
-    /// The settings of the game, from Resources/GameSettings.
-    /// </summary>
     public sealed class GameSettings : ScriptableObject
     {
-        /*****************************************************************************/
-        // Constants
-        /*****************************************************************************/
-
         public const int MaxSatisfaction = 100;
-
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
 
         private static GameSettings instance;
 
@@ -28,10 +17,6 @@ namespace PetHotel.GameLogic
         /// </summary>
         [SerializeField]
         private Sprite[] satisfactionIcons;
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public static GameSettings Instance
         {

@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace PetHotel.Platform
 {
-    /// <summary>
-    /// Raised when Application.internetReachability has changed.
-    /// </summary>
     public sealed class NetworkReachabilityEvent : GameEvent
     {
     }
@@ -16,15 +13,7 @@ namespace PetHotel.Platform
     [AddComponentMenu("PetHotel/Platform/Network Reachability Observer")]
     public sealed class NetworkReachabilityObserver : MonoBehaviour
     {
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         private NetworkReachability reachability;
-
-        /*****************************************************************************/
-        // Protected / Private Methods
-        /*****************************************************************************/
 
         private void Awake()
         {

@@ -7,27 +7,13 @@ using UnityEngine.UI;
 
 namespace PetHotel.UI
 {
-    /// <summary>
-    /// The UI's canvas; it shows the messages that fly over the game.
-    /// </summary>
     [AddComponentMenu("PetHotel/UI/UI: Canvas")]
     public sealed class UICanvas : MonoBehaviourSingleton<UICanvas>
     {
-        /*****************************************************************************/
-        // Constants
-        /*****************************************************************************/
-
         private const float flightTime = 0.5f;
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public RectTransform cachedRectTransform => (RectTransform)transform;
 
-        /// <summary>
-        /// Where collected items fly to: the HUD's collect target.
-        /// </summary>
         public static Vector3 GetTargetPosition(ItemSettings itemSettings)
         {
             return UIHUDMenu.Instance.CollectTarget.transform.position;
@@ -75,10 +61,6 @@ namespace PetHotel.UI
             GameObject message = CreateMessage("SatisfactionMessage", icon, text, position);
             Go.to(message.transform, flightTime, new GoTweenConfig().position(new Vector3(0f, 50f, 0f), true).onComplete(t => Destroy(message)));
         }
-
-        /*****************************************************************************/
-        // Protected / Private Methods
-        /*****************************************************************************/
 
         private static GameObject CreateMessage(string name, Sprite icon, string text, Vector3 position)
         {

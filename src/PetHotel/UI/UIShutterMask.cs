@@ -5,16 +5,9 @@ using UnityEngine;
 
 namespace PetHotel.UI
 {
-    /// <summary>
-    /// Covers the whole screen while the game switches what is behind it.
-    /// </summary>
     [AddComponentMenu("PetHotel/UI/UI: ShutterMask")]
     public sealed class UIShutterMask : AbstractMenuSingleton<UIShutterMask>
     {
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
-
         /// <summary>
         /// Calls onShow, covers the screen (tweened or at once), then calls onCovered.
         /// </summary>

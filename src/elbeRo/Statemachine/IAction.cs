@@ -27,15 +27,9 @@ namespace elbeRo.Statemachine
 		bool IsUsingParameter(string name);
 	}
 
-	/// <summary>
-	/// An action that runs in a state of a statemachine.
-	/// </summary>
 	public interface IStatemachineAction : IAction
 	{}
 
-	/// <summary>
-	/// A condition of a transition between two states.
-	/// </summary>
 	public interface IStatemachineCondition
 	{
 		bool Validate();

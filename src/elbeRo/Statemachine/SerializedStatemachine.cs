@@ -72,9 +72,6 @@ namespace elbeRo.Statemachine
 			}
 		}
 
-		/// <summary>
-		/// The controller running this instance.
-		/// </summary>
 		public StatemachineController Controller { get; private set; }
 
 		public StatemachineParameter GetParameter(string name)

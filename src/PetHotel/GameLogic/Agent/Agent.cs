@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic.Agent
 {
-	/// <summary>
-	/// Joins a saved agent record to its agent in the scene.
-	/// </summary>
 	public interface IAgentController
 	{
 	}
@@ -14,9 +11,6 @@ namespace PetHotel.GameLogic.Agent
 		IAgentController Controller { get; set; }
 	}
 
-	/// <summary>
-	/// The scene object of an agent.
-	/// </summary>
 	public interface IAgent
 	{
 		IAgentController Controller { get; set; }

@@ -45,9 +45,6 @@ namespace PetHotel.GameLogic.Animals
         }
     }
 
-    /// <summary>
-    /// The agent the game makes for its guest animals.
-    /// </summary>
     [AddComponentMenu("PetHotel/Animals/Animal")]
     public sealed class AnimalType : AbstractAnimalAgent
     {

@@ -3,9 +3,6 @@ using PetHotel.GameLogic.Agent;
 
 namespace PetHotel.GameLogic.Animals
 {
-    /// <summary>
-    /// A guest animal of the hotel.
-    /// </summary>
     public class AnimalRecord : AbstractAgentRecord
     {
         [JsonIgnore]

@@ -1,23 +1,12 @@
 namespace PetHotel.GameLogic.Items
 {
-    /// <summary>
-    /// A stack of one item in the inventory.
-    /// </summary>
     public sealed class ItemRecord : AbstractRecord
     {
-        /*****************************************************************************/
-        // Contructor & Deconstructor
-        /*****************************************************************************/
-
         public ItemRecord(ItemSettings itemSettings)
         {
             ItemSettings = itemSettings;
             Count = 1;
         }
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public ItemSettings ItemSettings { get; private set; }
 

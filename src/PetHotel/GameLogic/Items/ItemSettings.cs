@@ -2,15 +2,8 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic.Items
 {
-    /// <summary>
-    /// An item the animals drop: its name, icon and sounds.
-    /// </summary>
     public sealed class ItemSettings : ScriptableObject
     {
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         [SerializeField]
         private string nameKey;
 
@@ -22,10 +15,6 @@ namespace PetHotel.GameLogic.Items
 
         [SerializeField]
         private AudioClip rewardSound;
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public string NameKey => nameKey;
 

@@ -3,9 +3,6 @@ using PetHotel.GameLogic.Minigames.Statemachine;
 
 namespace PetHotel.GameLogic.Minigames
 {
-    /// <summary>
-    /// What a minigame is played on.
-    /// </summary>
     public interface IMinigameTarget
     {
         MinigameRuntime CurrentMinigameRuntime { get; set; }
@@ -14,9 +11,6 @@ namespace PetHotel.GameLogic.Minigames
 
 namespace PetHotel.GameLogic.Minigames.Statemachine
 {
-    /// <summary>
-    /// A running minigame: the controller of its statemachine.
-    /// </summary>
     public sealed class MinigameRuntime
     {
         public MinigameRuntime(StatemachineController controller)

@@ -10,15 +10,7 @@ namespace PetHotel.GameLogic.Player
     /// </summary>
     public sealed class LocalPlayer : IPlayer
     {
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         private static readonly LocalPlayer instance = new LocalPlayer();
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public static LocalPlayer Instance => instance;
 

@@ -6,15 +6,8 @@ using PetHotel.GameLogic.Tutorial;
 
 namespace PetHotel.GameLogic.Player
 {
-    /// <summary>
-    /// Everything of a player's game that the save game keeps.
-    /// </summary>
     public sealed class PlayerRecord : AbstractRecord
     {
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
-
         public int Credits { get; set; }
 
         public List<ItemRecord> Items { get; private set; } = new List<ItemRecord>();

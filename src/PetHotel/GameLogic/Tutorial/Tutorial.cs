@@ -11,9 +11,6 @@ namespace PetHotel.GameLogic.Tutorial
 		public TutorialController Controller { get; set; }
 	}
 
-	/// <summary>
-	/// The tutorial's running statemachine.
-	/// </summary>
 	public sealed class TutorialRuntime
 	{
 		public TutorialRuntime(StatemachineController controller)

@@ -10,10 +10,6 @@ namespace PetHotel.Platform.IAP
     [AddComponentMenu("PetHotel/Platform/IAP Manager")]
     public sealed class IAPManager : MonoBehaviourSingleton<IAPManager>
     {
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
-
         public bool IsConnected { get; private set; }
 
         /// <summary>

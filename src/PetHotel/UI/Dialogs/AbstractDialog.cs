@@ -10,10 +10,6 @@ namespace PetHotel.UI.Dialogs
     /// </summary>
     public abstract class AbstractDialog<T> : AbstractMenuSingleton<T> where T : Menu
     {
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         [SerializeField]
         private GameObject closeButton;
 
@@ -21,10 +17,6 @@ namespace PetHotel.UI.Dialogs
         /// Called once the dialog is closed.
         /// </summary>
         protected Action onClosed;
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public override bool IsDialog => true;
 
@@ -46,10 +38,6 @@ namespace PetHotel.UI.Dialogs
         {
             MenuManager.Instance.DeactivateMenu(this, onClosed);
         }
-
-        /*****************************************************************************/
-        // Protected / Private Methods
-        /*****************************************************************************/
 
         protected override void Awake()
         {

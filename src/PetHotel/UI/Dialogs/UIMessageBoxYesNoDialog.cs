@@ -19,10 +19,6 @@ namespace PetHotel.UI.Dialogs
             No = 1 << 1,
         }
 
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         [SerializeField]
         private Text title;
 
@@ -39,10 +35,6 @@ namespace PetHotel.UI.Dialogs
 
         private Action no;
 
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
-
         public void Show(string titleKey, string messageKey, MessageBoxButtons buttons, Action yes, Action no)
         {
             title.text = Localizer.Get(titleKey);
@@ -53,10 +45,6 @@ namespace PetHotel.UI.Dialogs
             this.no = no;
             Show();
         }
-
-        /*****************************************************************************/
-        // Protected / Private Methods
-        /*****************************************************************************/
 
         protected override void Awake()
         {

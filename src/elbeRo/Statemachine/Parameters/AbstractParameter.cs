@@ -55,9 +55,6 @@ namespace elbeRo.Statemachine
 		}
 	}
 
-	/// <summary>
-	/// Says what a parameter field takes in the editor.
-	/// </summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class ParameterAttribute : Attribute
 	{

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace elbeRo.UI.Menu
 {
-	/// <summary>
-	/// A window of the UI: a menu, or a dialog shown over the menus.
-	/// </summary>
 	public interface IWindow
 	{}
 
@@ -41,9 +38,6 @@ namespace elbeRo.UI.Menu
 		}
 	}
 
-	/// <summary>
-	/// A menu of which the scene has one.
-	/// </summary>
 	public abstract class AbstractMenuSingleton<T> : Menu where T : Menu
 	{
 		public static T Instance

@@ -4,9 +4,6 @@ using elbeRo.UI.Transition;
 
 namespace elbeRo.UI.Menu
 {
-	/// <summary>
-	/// What happens to the current menu when another one is activated.
-	/// </summary>
 	public enum MenuDeactivationType
 	{
 		Deactivate,

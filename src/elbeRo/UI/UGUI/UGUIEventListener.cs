@@ -25,9 +25,6 @@ namespace elbeRo.UI.UGUI
 			}
 		}
 
-		/// <summary>
-		/// The listener of the GameObject, added when it has none.
-		/// </summary>
 		public static UGUIEventListener Get(GameObject go)
 		{
 			UGUIEventListener listener = go.GetComponent<UGUIEventListener>();

@@ -1,8 +1,5 @@
 namespace PetHotel.GameLogic.Quests.Records
 {
-    /// <summary>
-    /// A quest of the player.
-    /// </summary>
     public class QuestRecord : AbstractRecord
     {
     }

@@ -5,9 +5,6 @@ using UnityEngine;
 
 namespace PetHotel.Platform.Social.Achievements
 {
-    /// <summary>
-    /// An achievement, reached at the credits and items it asks for.
-    /// </summary>
     [Serializable]
     public sealed class Achievement
     {
@@ -18,9 +15,6 @@ namespace PetHotel.Platform.Social.Achievements
         public bool IsReachedBy(PlayerRecord record) => record && record.Credits >= credits && record.Items.Count >= items;
     }
 
-    /// <summary>
-    /// The achievements of the game, from Resources/Achievements.
-    /// </summary>
     public sealed class AchievementSettings : ScriptableObject
     {
         [SerializeField]
@@ -35,19 +29,11 @@ namespace PetHotel.Platform.Social.Achievements
     /// </summary>
     public sealed class AchievementsManager
     {
-        /*****************************************************************************/
-        // Members
-        /*****************************************************************************/
-
         private static readonly AchievementsManager instance = new AchievementsManager();
 
         private readonly List<string> pending = new List<string>();
 
         private readonly HashSet<string> reported = new HashSet<string>();
-
-        /*****************************************************************************/
-        // Public Methods
-        /*****************************************************************************/
 
         public static event Action OnAuthenticated;
 
@@ -106,10 +92,6 @@ namespace PetHotel.Platform.Social.Achievements
                 Initialize(success => ShowDefaultAchievementsOverlay(false));
             }
         }
-
-        /*****************************************************************************/
-        // Protected / Private Methods
-        /*****************************************************************************/
 
         private void Report(string id)
         {

@@ -1,8 +1,5 @@
 namespace PetHotel.GameLogic.World.Buildings.Statemachine
 {
-    /// <summary>
-    /// An upgrade state of a building.
-    /// </summary>
     public class UpgradeStateRecord : AbstractRecord
     {
     }
