@@ -22,9 +22,6 @@ public static class Program
         return 0;
     }
 
-    /// <summary>
-    /// One input line: click NAME, key KEYCODE, type TEXT, net REACHABILITY, frames N or screen.
-    /// </summary>
     public static void Handle(string line)
     {
         string[] parts = line.Split(' ', 2);
@@ -68,9 +65,6 @@ public static class Program
             .Select(t => t.gameObject).FirstOrDefault(go => go.name == name);
     }
 
-    /// <summary>
-    /// The renderer's stand-in: every active GameObject, indented by depth, with its text.
-    /// </summary>
     private static void Print(GameObject go, int depth)
     {
         if (!go.activeInHierarchy || go.hideFlags.HasFlag(HideFlags.HideInHierarchy))

@@ -2,6 +2,7 @@
 // assets its serialized fields reference taken from the Resources.
 using PetHotel.Debugging;
 using PetHotel.GameLogic.Tutorial;
+using PetHotel.GameLogic.World.Buildings;
 using PetHotel.Platform;
 using PetHotel.Platform.IAP;
 using PetHotel.UI;
@@ -54,6 +55,8 @@ public static class Scene
             .With("message", Add(box.transform, "Message").AddComponent<Text>())
             .With("yesButton", Add(box.transform, "Yes"))
             .With("noButton", Add(box.transform, "No"));
+        UIUnlockBuildingDialog unlock = Dialog<UIUnlockBuildingDialog>(menus, "UnlockBuilding");
+        unlock.With("message", Add(unlock.transform, "UnlockMessage").AddComponent<Text>()).With("yesButton", Add(unlock.transform, "UnlockYes"));
         menus.gameObject.AddComponent<MenuManager>();
         Add(ui.transform, "ShutterMask", false).AddComponent<UIShutterMask>();
         ui.AddComponent<UICanvas>();
@@ -70,6 +73,22 @@ public static class Scene
         world.SetActive(false);
         Add(world.transform, "Tutorial").AddComponent<TutorialBehaviour>()
             .With("tutorial", Resources.Load<SerializedStatemachine>("Statemachines/Tutorial"));
+        GameObject house = Add(world.transform, "DogHouse");
+        GameObject run = Add(house.transform, "DogRun");
+        Enclosure enclosure = run.AddComponent<Enclosure>();
+        house.AddComponent<Building>().With("settings", Resources.Load<BuildingSettings>("Buildings/DogHouse")).With("enclosures", new[] { enclosure });
+        InteractableObject Toy(string name)
+        {
+            GameObject toy = Add(run.transform, name);
+            return toy.AddComponent<InteractableObject>().With("animator", toy.AddComponent<Animator>())
+                .With("settings", Resources.Load<InteractableObjectSettings>("InteractableObjects/" + name)).With("enclosure", enclosure);
+        }
+        Bowl Bowl(string name) => Add(run.transform, name).AddComponent<Bowl>().With("content", Add(run.transform.GetChild(run.transform.childCount - 1), name + "Content"));
+        enclosure.With("settings", Resources.Load<EnclosureSettings>("Enclosures/DogRun")).With("building", house.GetComponent<Building>())
+            .With("interactableObjects", new[] { Toy("Ball"), Toy("Bed") })
+            .With("foodBowl", Bowl("FoodBowl")).With("waterBowl", Bowl("WaterBowl"))
+            .With("spawnpoints", new[] { Add(run.transform, "Spawnpoint1").AddComponent<Spawnpoint>(), Add(run.transform, "Spawnpoint2").AddComponent<Spawnpoint>() })
+            .With("lockObject", Add(run.transform, "Lock")).With("dirt", Add(run.transform, "Dirt"));
 
         ui.SetActive(true);
         world.SetActive(true);

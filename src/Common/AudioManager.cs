@@ -1,9 +1,6 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// Plays sounds, each on a source of its own at the given transform, which goes when it is done.
-/// </summary>
 public static class AudioManager
 {
 	public static AudioSource Play(AudioClip sound, Transform at)

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Base of every game event. Events are pooled: one is handed out again after it was delivered,
-/// so each event clears what it carries in OnReturnedToPool.
-/// </summary>
 public abstract class GameEvent
 {
 	public virtual void OnReturnedToPool()
@@ -40,10 +36,6 @@ public sealed class EventSystem
 			listeners[typeof(T)] = Delegate.Remove(current, listener);
 	}
 
-	/// <summary>
-	/// Takes an event of the type from its pool, lets fill set it up, delivers it and returns it to
-	/// the pool.
-	/// </summary>
 	public void Raise<T>(Action<T> fill) where T : GameEvent, new()
 	{
 		Stack<GameEvent> pool;

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The scene's one T, found on first use (inactive ones too) and found again once destroyed.
-/// </summary>
 public class MonoBehaviourSingleton<T> : MonoBehaviour where T : MonoBehaviour
 {
 	private static T instance;

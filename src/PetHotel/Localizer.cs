@@ -4,10 +4,6 @@ using UnityEngine;
 
 namespace PetHotel
 {
-    /// <summary>
-    /// The game's texts by key, read from Resources/Localization; a key without a text is shown as
-    /// it is.
-    /// </summary>
     public static class Localizer
     {
         private static Dictionary<string, string> texts;

@@ -6,9 +6,6 @@ namespace elbeRo
 {
 	public static class TypeExtension
 	{
-		/// <summary>
-		/// Every field whose type is T or derives from it, the private ones of base classes too.
-		/// </summary>
 		public static FieldInfo[] GetAllFields<T>(this Type type, BindingFlags flags)
 		{
 			List<FieldInfo> fields = new List<FieldInfo>();

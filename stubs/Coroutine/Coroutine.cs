@@ -15,9 +15,6 @@ public sealed class Coroutine
         this.routine = routine;
     }
 
-    /// <summary>
-    /// Called with true when the job was killed, false when it ran to its end.
-    /// </summary>
     public event Action<bool> OnJobComplete;
 
     public static Coroutine Create(IEnumerator routine, bool shouldStart = true)

@@ -119,9 +119,6 @@ public sealed class GoTween
         }
     }
 
-    /// <summary>
-    /// Sets the tween to the given time since its start and applies its properties.
-    /// </summary>
     public void goTo(float time)
     {
         elapsed = time;
@@ -145,9 +142,6 @@ internal abstract class GoTweenProperty
     public abstract void Apply(float eased, float progress);
 }
 
-/// <summary>
-/// Tweens the local scale, or the position.
-/// </summary>
 internal sealed class VectorProperty : GoTweenProperty
 {
     public Vector3 end;

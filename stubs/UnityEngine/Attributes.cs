@@ -3,9 +3,6 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>
-    /// A private field that is serialized: kept in scenes and assets, and copied by Instantiate.
-    /// </summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute
     {

@@ -53,9 +53,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// Empties the scene and sets the clock, input, device and sign-in back.
-        /// </summary>
         public static void Reset()
         {
             foreach (GameObject root in roots.ToArray())
@@ -139,9 +136,6 @@ namespace UnityEngine
             routines = routines.Where(r => !r.handle.done).ToList();
         }
 
-        /// <summary>
-        /// Runs a coroutine up to its next yield; a yielded IEnumerator runs nested.
-        /// </summary>
         private static void Advance(Routine r)
         {
             while (r.stack.Count > 0)
@@ -284,9 +278,6 @@ namespace UnityEngine
 
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
-        /// <summary>
-        /// Set by the host or a test; the folder is made when it is read.
-        /// </summary>
         public static string persistentDataPath
         {
             get { return System.IO.Directory.CreateDirectory(dataPath).FullName; }

@@ -46,9 +46,6 @@ namespace UnityEngine
                 Propagate(activeInHierarchy);
         }
 
-        /// <summary>
-        /// Runs the messages of each component that becomes active or inactive, parents first.
-        /// </summary>
         private void Propagate(bool nowActive)
         {
             foreach (Component component in components.ToArray())
@@ -99,6 +96,22 @@ namespace UnityEngine
             transform.SetParent(null);
             Engine.roots.Remove(this);
             destroyed = true;
+        }
+
+        /// <summary>
+        /// A copy of the GameObject and its components in the scene; references between them
+        /// point to the copies.
+        /// </summary>
+        internal static GameObject Clone(GameObject original)
+        {
+            GameObject copy = new GameObject(original.name + "(Clone)") { active = false };
+            Dictionary<object, object> map = new Dictionary<object, object> { { original, copy }, { original.transform, copy.transform } };
+            foreach (Component component in original.components.Skip(1))
+                map[component] = copy.AddComponent(component.GetType());
+            foreach (Component component in original.components.Skip(1))
+                Serialization.Copy(component, map[component], map);
+            copy.SetActive(true);
+            return copy;
         }
 
         public T GetComponent<T>()

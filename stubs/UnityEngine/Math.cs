@@ -98,9 +98,6 @@ namespace UnityEngine
 
         public static float Range(float min, float max) => min + (max - min) * value;
 
-        /// <summary>
-        /// From min up to max, max excluded (min when they are equal).
-        /// </summary>
         public static int Range(int min, int max) => max > min ? random.Next(min, max) : min;
 
         public static Vector3 onUnitSphere => Gaussian().normalized;
@@ -116,9 +113,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// A unit quaternion from four normal draws: uniform over all rotations.
-        /// </summary>
         public static Quaternion rotationUniform
         {
             get

@@ -28,11 +28,6 @@ namespace UnityEngine
             isPlaying = false;
         }
 
-        public void UnPause()
-        {
-            isPlaying = true;
-        }
-
         public void Stop()
         {
             isPlaying = false;

@@ -13,9 +13,6 @@ namespace UnityEngine
     {
         None = 0,
         HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSave = 52,
-        HideAndDontSave = 61,
     }
 
     public class Object
@@ -43,26 +40,10 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public override bool Equals(object other)
-        {
-            return other is Object o ? this == o : ReferenceEquals(other, null) && !this;
-        }
-
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return name;
-        }
-
-        /// <summary>
-        /// A copy whose serialized fields are copied; references to other objects are kept.
-        /// </summary>
         public static T Instantiate<T>(T original) where T : Object
         {
+            if (original is Component component)
+                return GameObject.Clone(component.gameObject).GetComponent(original.GetType()) as T;
             Object copy = (Object)Serialization.Create(original.GetType());
             Serialization.Copy(original, copy, new Dictionary<object, object>());
             copy.name = original.name + "(Clone)";

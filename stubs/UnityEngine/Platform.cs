@@ -34,9 +34,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// The sign-in service: sign-in succeeds unless a test says otherwise.
-    /// </summary>
     public static class Social
     {
         public static LocalUser localUser { get; internal set; } = new LocalUser();

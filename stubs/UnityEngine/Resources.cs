@@ -1,6 +1,7 @@
 // Stands in for the Unity engine: Resources.Load over the plain JSON and text files copied to
 // Resources/ beside the program. A JSON file fills the asset's serialized fields, a reference to
-// another asset is its path; art and sound are blank placeholders named by their path.
+// another asset is its path (or the asset itself, inline); art and sound are blank placeholders
+// named by their path, and a prefab is a blank one with its component.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,9 +37,6 @@ namespace UnityEngine
             return Load(path, typeof(T)) as T;
         }
 
-        /// <summary>
-        /// The asset at the path, loaded once; null when there is none.
-        /// </summary>
         public static Object Load(string path, Type type)
         {
             if (loaded.TryGetValue(path, out Object asset))
@@ -52,6 +50,8 @@ namespace UnityEngine
                 loaded[path] = asset;
                 Fill(asset, JsonDocument.Parse(File.ReadAllText(file + ".json")).RootElement);
             }
+            else if (typeof(Component).IsAssignableFrom(type))
+                asset = Prefab(type, path);
             else if (!typeof(ScriptableObject).IsAssignableFrom(type) && type != typeof(TextAsset))
                 asset = (Object)Serialization.Create(type);
             if (asset == null)
@@ -63,10 +63,27 @@ namespace UnityEngine
             return asset;
         }
 
+        /// <summary>
+        /// A blank prefab: the component on a GameObject outside the scene, with the components its
+        /// serialized fields ask for.
+        /// </summary>
+        private static Component Prefab(Type type, string path)
+        {
+            GameObject prefab = new GameObject(path);
+            prefab.SetActive(false);
+            Engine.roots.Remove(prefab);
+            Component component = prefab.AddComponent(type);
+            foreach (FieldInfo field in Serialization.Fields(type).Where(f => typeof(Component).IsAssignableFrom(f.FieldType)))
+                field.SetValue(component, prefab.AddComponent(field.FieldType));
+            return component;
+        }
+
         private static void Fill(object target, JsonElement json)
         {
             foreach (JsonProperty property in json.EnumerateObject())
             {
+                if (property.Name == "name" && target is Object obj)
+                    obj.name = property.Value.GetString();
                 FieldInfo field = Serialization.Fields(target.GetType()).FirstOrDefault(f => f.Name == property.Name);
                 field?.SetValue(target, Read(property.Value, field.FieldType));
             }
@@ -76,7 +93,7 @@ namespace UnityEngine
         {
             if (json.ValueKind == JsonValueKind.Null)
                 return null;
-            if (typeof(Object).IsAssignableFrom(type))
+            if (typeof(Object).IsAssignableFrom(type) && json.ValueKind == JsonValueKind.String)
                 return Load(json.GetString(), type);
             Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
             if (element != null)
@@ -94,6 +111,8 @@ namespace UnityEngine
             {
                 object obj = Serialization.Create(type);
                 Fill(obj, json);
+                if (obj is ScriptableObject)
+                    Engine.Awaken((Object)obj);
                 return obj;
             }
             return json.Deserialize(type, options);

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine: the UI components (UnityEngine.UI) and pointer events
 // (UnityEngine.EventSystems) that the host's clicks reach.
+using System;
 using System.Linq;
 
 namespace UnityEngine.EventSystems
@@ -30,7 +31,16 @@ namespace UnityEngine.EventSystems
                     continue;
                 PointerEventData data = new PointerEventData { pointerPress = t.gameObject };
                 foreach (IPointerClickHandler handler in handlers)
-                    handler.OnPointerClick(data);
+                {
+                    try
+                    {
+                        handler.OnPointerClick(data);
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogException(e);
+                    }
+                }
                 return true;
             }
             return false;

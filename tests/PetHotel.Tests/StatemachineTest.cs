@@ -34,9 +34,6 @@ namespace PetHotel.Tests
             from.Transitions.Add(new SerializedTransition { target = to, conditions = new List<SerializedCondition>(conditions) });
         }
 
-        /// <summary>
-        /// A statemachine entering the first state, in a new controller, after one frame.
-        /// </summary>
         protected static StatemachineController Run(StatemachineParameter[] parameters, params SerializedState[] states)
         {
             SerializedStatemachine asset = New<SerializedStatemachine>(("entryState", states[0]));

@@ -35,9 +35,6 @@ namespace PetHotel.Debugging
         // Public Methods
         /*****************************************************************************/
 
-        /// <summary>
-        /// Hides the console, e.g. for the frame of a screenshot.
-        /// </summary>
         public static bool HideGUI
         {
             get { return hideGUI; }

@@ -6,10 +6,6 @@ namespace PetHotel.Platform
     {
     }
 
-    /// <summary>
-    /// Watches Application.internetReachability and raises a NetworkReachabilityEvent on each
-    /// change.
-    /// </summary>
     [AddComponentMenu("PetHotel/Platform/Network Reachability Observer")]
     public sealed class NetworkReachabilityObserver : MonoBehaviour
     {

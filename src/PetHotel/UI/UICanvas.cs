@@ -53,9 +53,6 @@ namespace PetHotel.UI
             }
         }
 
-        /// <summary>
-        /// The icon and text shown at the position for a moment.
-        /// </summary>
         public static void ShowSatisfactionMessage(Sprite icon, string text, Vector3 position)
         {
             GameObject message = CreateMessage("SatisfactionMessage", icon, text, position);

@@ -28,9 +28,6 @@ namespace elbeRo.Serialization
 		}
 	}
 
-	/// <summary>
-	/// An asset is written as its path in the Resources and read back from there.
-	/// </summary>
 	public sealed class AssetConverter : JsonConverter
 	{
 		public override bool CanConvert(Type objectType)

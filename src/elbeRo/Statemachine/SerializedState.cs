@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace elbeRo.Statemachine
 {
-	/// <summary>
-	/// A transition to the target state, taken when all its conditions validate.
-	/// </summary>
 	[Serializable]
 	public class SerializedTransition
 	{

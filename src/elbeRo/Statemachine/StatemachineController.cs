@@ -13,9 +13,6 @@ namespace elbeRo.Statemachine
 		[SerializeField]
 		private SerializedStatemachine statemachine;
 
-		/// <summary>
-		/// The running instance, once started; before that the asset to run.
-		/// </summary>
 		public SerializedStatemachine Statemachine
 		{
 			get

@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic.Animals
 {
-    /// <summary>
-    /// An animal in the scene; it plays its animations through its Animator's triggers.
-    /// </summary>
     public abstract class AbstractAnimalAgent : MonoBehaviour, IAgent
     {
         [SerializeField]

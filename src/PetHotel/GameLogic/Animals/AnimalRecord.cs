@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using PetHotel.GameLogic.Agent;
+using PetHotel.GameLogic.World.Buildings;
 
 namespace PetHotel.GameLogic.Animals
 {
@@ -9,6 +10,9 @@ namespace PetHotel.GameLogic.Animals
         public AnimalController Controller { get; set; }
 
         public int Satisfaction { get; set; }
+
+        [JsonIgnore]
+        public Spawnpoint Spawnpoint { get; set; }
 
         protected override IAgentController AgentController
         {

@@ -1,8 +1,32 @@
 using elbeRo.Statemachine;
 using PetHotel.GameLogic.Minigames.Statemachine;
+using UnityEngine;
 
 namespace PetHotel.GameLogic.Minigames
 {
+    public static class MinigameDatabase
+    {
+        public static SerializedStatemachine EnclosureMinigame => Resources.Load<SerializedStatemachine>("Statemachines/EnclosureMinigame");
+    }
+
+    public static class MinigameRuntimeManager
+    {
+        public static MinigameRuntime Current { get; private set; }
+
+        public static void StartMinigame(SerializedStatemachine minigame, IMinigameTarget target)
+        {
+            if (Current && Current.Controller)
+            {
+                Object.Destroy(Current.Controller.gameObject);
+            }
+
+            StatemachineController controller = new GameObject("Minigame").AddComponent<StatemachineController>();
+            controller.Statemachine = minigame;
+            Current = new MinigameRuntime(controller);
+            target.CurrentMinigameRuntime = Current;
+        }
+    }
+
     public interface IMinigameTarget
     {
         MinigameRuntime CurrentMinigameRuntime { get; set; }

@@ -1,22 +1,17 @@
 using System.IO;
 using elbeRo.Serialization;
 using PetHotel.Events.Player;
+using PetHotel.GameLogic.Quests;
 using UnityEngine;
 
 namespace PetHotel.GameLogic.Player
 {
-    /// <summary>
-    /// The player of this device, whose record is saved under Application.persistentDataPath.
-    /// </summary>
     public sealed class LocalPlayer : IPlayer
     {
         private static readonly LocalPlayer instance = new LocalPlayer();
 
         public static LocalPlayer Instance => instance;
 
-        /// <summary>
-        /// Null until the first Load.
-        /// </summary>
         public PlayerRecord Record { get; private set; }
 
         public static string SavePath => Path.Combine(Application.persistentDataPath, "savegame.json");
@@ -47,7 +42,15 @@ namespace PetHotel.GameLogic.Player
                 EventSystem.Instance.Raise<PlayerShutdownEvent>(e => e.Player = this);
             }
 
-            Record = File.Exists(SavePath) ? Serializer.FromJson<PlayerRecord>(File.ReadAllText(SavePath)) : new PlayerRecord();
+            if (File.Exists(SavePath))
+            {
+                Record = Serializer.FromJson<PlayerRecord>(File.ReadAllText(SavePath));
+            }
+            else
+            {
+                Record = new PlayerRecord();
+                QuestManager.StartQuests(Record);
+            }
             EventSystem.Instance.Raise<PlayerInitializedEvent>(e => e.Player = this);
         }
     }

@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using PetHotel.Events.Player;
 using PetHotel.Events.Player.Inventory;
 using PetHotel.GameLogic.Items;
+using PetHotel.GameLogic.Quests.Records;
 using PetHotel.GameLogic.Tutorial;
+using PetHotel.GameLogic.World.Buildings;
 
 namespace PetHotel.GameLogic.Player
 {
@@ -14,9 +16,10 @@ namespace PetHotel.GameLogic.Player
 
         public TutorialRecord Tutorial { get; private set; } = new TutorialRecord();
 
-        /// <summary>
-        /// Adds the item to the inventory, on the stack of the same item when there is one.
-        /// </summary>
+        public List<BuildingRecord> Buildings { get; private set; } = new List<BuildingRecord>();
+
+        public List<QuestRecord> Quests { get; private set; } = new List<QuestRecord>();
+
         public void AddItem(ItemRecord item)
         {
             ItemRecord stack = Items.Find(i => i.ItemSettings == item.ItemSettings);

@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace PetHotel.Platform.IAP
 {
-    /// <summary>
-    /// The scene's connection to the store of in-app purchases.
-    /// </summary>
     [AddComponentMenu("PetHotel/Platform/IAP Manager")]
     public sealed class IAPManager : MonoBehaviourSingleton<IAPManager>
     {

@@ -6,9 +6,6 @@ namespace elbeRo.UI.Menu
 	public interface IWindow
 	{}
 
-	/// <summary>
-	/// A menu is shown by activating its GameObject, at once or tweened in.
-	/// </summary>
 	public class Menu : MonoBehaviour, IWindow
 	{
 		public virtual bool IsDialog

@@ -39,9 +39,6 @@ namespace elbeRo.UI.Menu
 			return Array.Find(menus, m => m.name == name);
 		}
 
-		/// <summary>
-		/// Tweens the menu in; the current menu is deactivated at once.
-		/// </summary>
 		public void ActivateMenu(string name, Action onComplete, MenuDeactivationType deactivationType)
 		{
 			Menu menu = Activate(name);

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace elbeRo.UI.Transition
 {
-	/// <summary>
-	/// The animated show and hide of a menu: it scales in from nothing, or out to nothing.
-	/// </summary>
 	public static class MenuTransition
 	{
 		private const float duration = 0.25f;

@@ -4,9 +4,6 @@ using UnityEngine.EventSystems;
 
 namespace elbeRo.UI.UGUI
 {
-	/// <summary>
-	/// Hands the pointer clicks on its GameObject on to onPointerClick while it is interactable.
-	/// </summary>
 	public class UGUIEventListener : MonoBehaviour, IPointerClickHandler
 	{
 		public Action<GameObject> onPointerClick;

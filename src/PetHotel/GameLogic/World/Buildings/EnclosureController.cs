@@ -6,7 +6,6 @@ using PetHotel.GameLogic.Missions;
 using PetHotel.GameLogic.Minigames.Statemachine;
 using PetHotel.GameLogic.Player;
 using PetHotel.UI.Dialogs;
-using PetHotel.UI.Missions;
 using UnityEngine;
 
 namespace PetHotel.GameLogic.World.Buildings {

@@ -2,7 +2,6 @@ using elbeRo.Statemachine;
 using PetHotel.GameLogic.Animals;
 using PetHotel.GameLogic.Minigames;
 using PetHotel.GameLogic.Minigames.Statemachine;
-using PetHotel.GameLogic.Parameters;
 using PetHotel.GameLogic.Quests;
 using PetHotel.GameLogic.Quests.Goals;
 using UnityEngine;

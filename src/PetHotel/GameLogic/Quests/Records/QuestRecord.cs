@@ -1,6 +1,0 @@
-namespace PetHotel.GameLogic.Quests.Records
-{
-    public class QuestRecord : AbstractRecord
-    {
-    }
-}
