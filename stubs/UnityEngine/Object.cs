@@ -120,7 +120,7 @@ namespace UnityEngine
 
         private static bool IsSerializableClass(Type type)
         {
-            return type.IsClass && type != typeof(string) && !typeof(Object).IsAssignableFrom(type) &&
+            return type.IsClass && type != typeof(string) && type != typeof(object) && !typeof(Object).IsAssignableFrom(type) &&
                    !typeof(Delegate).IsAssignableFrom(type) && type.IsDefined(typeof(SerializableAttribute), false);
         }
 

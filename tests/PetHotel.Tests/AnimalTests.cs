@@ -27,7 +27,10 @@ namespace PetHotel.Tests
         [Fact]
         public void DropItemFliesTheItemToTheHudAndHighlightsIt()
         {
+            UICanvas.Instance.transform.position = new Vector3(100f, 0f, 0f);
+            animal.AnimalAgent.cachedGameObject.transform.position = new Vector3(40f, 80f, 0f);
             animal.DropItem(Resources.Load<ItemSettings>("Items/Bone"));
+            Assert.Equal(new Vector3(40f, 80f, 0f), UICanvas.Instance.GetComponentsInChildren<Text>().First(t => t.name == "ItemMessage").transform.position);
             Engine.Step();
 
             Assert.Equal(new[] { "ItemMessage x1 Bone ", "ItemMessage  Icons/Bone" }, Messages().Where(m => m.StartsWith("Item")));

@@ -79,7 +79,7 @@ namespace PetHotel.Tests
         [Fact]
         public void PlayerPrefActionsReadBackWhatTheySet()
         {
-            StatemachineParameter b = Param("b"), f = Param("f"), i = Param("i"), s = Param("s"), o = Param("o"), missing = Param("missing");
+            StatemachineParameter b = Param("b"), f = Param("f"), i = Param("i"), s = Param("s"), o = Param("o"), missing = Param("missing"), none = Param("none");
             Run(new StatemachineParameter[0], State(
                 New<SetPlayerPrefBool>(("key", Key("b")), ("value", (BoolParameter)true)),
                 New<SetPlayerPrefFloat>(("key", Key("f")), ("value", (FloatParameter)0.5f)),
@@ -88,15 +88,16 @@ namespace PetHotel.Tests
                 New<SetPlayerPrefObject>(("key", Key("o")), ("value", Const<InstanceParameter, object>(new List<int> { 1, 2 })))));
             Assert.DoesNotContain("hello", PlayerPrefs.GetString("s"));
 
-            StatemachineController controller = Run(new[] { b, f, i, s, o, missing }, State(
+            StatemachineController controller = Run(new[] { b, f, i, s, o, missing, none }, State(
                 New<GetPlayerPrefBool>(("key", Key("b")), ("result", Ref<BoolParameter>(b))),
                 New<GetPlayerPrefFloat>(("key", Key("f")), ("result", Ref<FloatParameter>(f))),
                 New<GetPlayerPrefInt>(("key", Key("i")), ("result", Ref<IntParameter>(i))),
                 New<GetPlayerPrefString>(("key", Key("s")), ("result", Ref<StringParameter>(s)), ("encyptionSecret", Key("secret"))),
                 New<GetPlayerPrefObject>(("key", Key("o")), ("result", Ref<InstanceParameter>(o))),
-                New<GetPlayerPrefInt>(("key", Key("none")), ("defaultValue", Const<IntParameter, int>(4)), ("result", Ref<IntParameter>(missing)))));
+                New<GetPlayerPrefInt>(("key", Key("none")), ("defaultValue", Const<IntParameter, int>(4)), ("result", Ref<IntParameter>(missing))),
+                New<GetPlayerPrefObject>(("key", Key("none")), ("result", Ref<InstanceParameter>(none)))));
 
-            Assert.Equal(new object[] { true, 0.5f, 7, "hello", new List<int> { 1, 2 }, 4 }, controller.Statemachine.Parameters.ConvertAll(p => p.Value));
+            Assert.Equal(new object[] { true, 0.5f, 7, "hello", new List<int> { 1, 2 }, 4, null }, controller.Statemachine.Parameters.ConvertAll(p => p.Value));
         }
 
         [Fact]
@@ -108,8 +109,8 @@ namespace PetHotel.Tests
                 New<RandomRangeFloat>(("everyFrame", true), ("min", (FloatParameter)1f), ("max", (FloatParameter)2f), ("store", Ref<FloatParameter>(f))),
                 New<RandomValue>(("everyFrame", true), ("store", Ref<FloatParameter>(v))),
                 New<InsideCircle>(("everyFrame", true), ("radius", (FloatParameter)3f), ("result", Ref<Vector2Parameter>(c))),
-                New<InsideSphere>(("everyFrame", true), ("radius", (FloatParameter)2f), ("result", Ref<Vector2Parameter>(s))),
-                New<OnSphere>(("everyFrame", true), ("radius", (FloatParameter)5f), ("result", Ref<Vector2Parameter>(o))),
+                New<InsideSphere>(("everyFrame", true), ("radius", (FloatParameter)2f), ("result", Ref<Vector3Parameter>(s))),
+                New<OnSphere>(("everyFrame", true), ("radius", (FloatParameter)5f), ("result", Ref<Vector3Parameter>(o))),
                 New<Rotation>(("everyFrame", true), ("result", Ref<QuaternionParameter>(r))),
                 New<RotationUniform>(("everyFrame", true), ("result", Ref<QuaternionParameter>(u)))));
 
@@ -121,8 +122,8 @@ namespace PetHotel.Tests
                 Assert.InRange((float)Value(controller, "f"), 1f, 2f);
                 Assert.InRange((float)Value(controller, "v"), 0f, 1f);
                 Assert.InRange(((Vector2)Value(controller, "c")).magnitude, 0f, 3f);
-                Assert.InRange(((Vector2)Value(controller, "s")).magnitude, 0f, 2f);
-                Assert.InRange(((Vector2)Value(controller, "o")).magnitude, 0f, 5.0001f);
+                Assert.InRange(((Vector3)Value(controller, "s")).magnitude, 0f, 2f);
+                Assert.Equal(5f, ((Vector3)Value(controller, "o")).magnitude, 3);
             }
             Assert.Equal(new HashSet<object> { 0, 1, 2 }, ints);
             Assert.InRange(all.Count, 7 * 60 - 5, 8 * 60);

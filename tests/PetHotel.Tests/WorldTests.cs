@@ -42,12 +42,13 @@ namespace PetHotel.Tests
             Assert.Same(Run.InteractableObjects[0].Controller.Record, MinigameRuntimeManager.Current.Controller.Statemachine.GetParameter("Interactable").Value);
 
             Program.Handle("type player --save");
+            Run.InteractableObjects[1].With("settings", null);
             Program.Handle("type player --load x");
             Assert.Null(controller.Record.Controller);
             Assert.NotSame(controller, Run.Controller);
             Assert.Null(animal.Controller);
             Assert.NotNull(Run.Controller.Record.Animals.Single().Record.Controller);
-            Assert.True(Run.InteractableObjects[1].IsInteractable);
+            Assert.True(Run.InteractableObjects[0].IsInteractable && !Run.InteractableObjects[1].IsInteractable);
         }
 
         [Fact]

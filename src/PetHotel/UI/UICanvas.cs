@@ -63,7 +63,7 @@ namespace PetHotel.UI
         {
             GameObject message = new GameObject(name, typeof(RectTransform));
             message.transform.SetParent(Instance.transform);
-            message.transform.position = position;
+            message.transform.localPosition = position;
             message.AddComponent<Image>().sprite = icon;
             message.AddComponent<Text>().text = text;
             return message;

@@ -75,7 +75,8 @@ namespace PetHotel.GameLogic.World.Buildings {
 
         public void EnableInteractableObjects(bool enable) {
             foreach (InteractableObject interactableObject in interactableObjects) {
-                interactableObject.IsInteractable = enable;
+                if (interactableObject.Controller != null)
+                    interactableObject.IsInteractable = enable;
             }
         }
 
