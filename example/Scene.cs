@@ -53,8 +53,7 @@ public static class Scene
         UIMessageBoxYesNoDialog box = Dialog<UIMessageBoxYesNoDialog>(menus, "MessageBox");
         box.With("title", Add(box.transform, "Title").AddComponent<Text>())
             .With("message", Add(box.transform, "Message").AddComponent<Text>())
-            .With("yesButton", Add(box.transform, "Yes"))
-            .With("noButton", Add(box.transform, "No"));
+            .With("yesButton", Add(box.transform, "Yes"));
         UIUnlockBuildingDialog unlock = Dialog<UIUnlockBuildingDialog>(menus, "UnlockBuilding");
         unlock.With("message", Add(unlock.transform, "UnlockMessage").AddComponent<Text>()).With("yesButton", Add(unlock.transform, "UnlockYes"));
         menus.gameObject.AddComponent<MenuManager>();

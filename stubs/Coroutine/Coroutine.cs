@@ -20,16 +20,10 @@ public sealed class Coroutine
     public static Coroutine Create(IEnumerator routine, bool shouldStart = true)
     {
         Coroutine job = new Coroutine(routine);
-        if (shouldStart)
-            job.Start();
-        return job;
-    }
-
-    public void Start()
-    {
         if (!runner)
             runner = new GameObject("[Coroutine]") { hideFlags = HideFlags.HideInHierarchy }.AddComponent<MonoBehaviour>();
-        runner.StartCoroutine(Run());
+        runner.StartCoroutine(job.Run());
+        return job;
     }
 
     public void Kill()

@@ -80,7 +80,7 @@ public sealed class GoTweenConfig
 
     public GoTweenConfig shake(Vector3 shakeMagnitude, GoShakeType shakeType = GoShakeType.Position, int frameMod = 1, bool useLocalProperties = false)
     {
-        properties.Add(new ShakeProperty { magnitude = shakeMagnitude, type = shakeType, frameMod = frameMod, local = useLocalProperties });
+        properties.Add(new ShakeProperty { magnitude = shakeMagnitude, type = shakeType });
         return this;
     }
 
@@ -166,15 +166,13 @@ internal sealed class VectorProperty : GoTweenProperty
 }
 
 /// <summary>
-/// Moves the value by a random offset within the magnitude every frameMod frames, fading out
-/// over the tween and back at the start value at its end.
+/// Moves the value by a random offset within the magnitude every frame, fading out over the
+/// tween and back at the start value at its end.
 /// </summary>
 internal sealed class ShakeProperty : GoTweenProperty
 {
     public Vector3 magnitude;
     public GoShakeType type;
-    public int frameMod;
-    public bool local;
     private Transform target;
     private Vector3 start;
 
@@ -186,17 +184,13 @@ internal sealed class ShakeProperty : GoTweenProperty
 
     private Vector3 Value
     {
-        get { return type == GoShakeType.Scale ? target.localScale : type == GoShakeType.Position ? (local ? target.localPosition : target.position) : (local ? target.localEulerAngles : target.eulerAngles); }
+        get { return type == GoShakeType.Scale ? target.localScale : type == GoShakeType.Position ? target.position : target.eulerAngles; }
         set
         {
             if (type == GoShakeType.Scale)
                 target.localScale = value;
-            else if (type == GoShakeType.Position && local)
-                target.localPosition = value;
             else if (type == GoShakeType.Position)
                 target.position = value;
-            else if (local)
-                target.localEulerAngles = value;
             else
                 target.eulerAngles = value;
         }
@@ -206,7 +200,7 @@ internal sealed class ShakeProperty : GoTweenProperty
     {
         if (progress <= 0f || progress >= 1f)
             Value = start;
-        else if (Time.frameCount % Math.Max(frameMod, 1) == 0)
+        else
         {
             Vector3 r = UnityEngine.Random.insideUnitSphere;
             Value = start + new Vector3(r.x * magnitude.x, r.y * magnitude.y, r.z * magnitude.z) * (1f - progress);

@@ -13,7 +13,6 @@ namespace UnityEngine
         public const float FrameTime = 0.02f;
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
-        private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         private static List<Routine> routines = new List<Routine>();
 
         public static GameObject[] Roots => roots.ToArray();
@@ -21,8 +20,8 @@ namespace UnityEngine
         private sealed class Routine
         {
             public MonoBehaviour owner;
-            public Coroutine handle;
-            public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+            public IEnumerator routine;
+            public bool done;
             public object wait;
         }
 
@@ -72,13 +71,9 @@ namespace UnityEngine
 
         internal static void Send(Object target, string message)
         {
-            Type type = target.GetType();
-            if (!messages.TryGetValue((type, message), out MethodInfo method))
-            {
-                for (Type t = type; method == null && t != null; t = t.BaseType)
-                    method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                messages[(type, message)] = method;
-            }
+            MethodInfo method = null;
+            for (Type t = target.GetType(); method == null && t != null; t = t.BaseType)
+                method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
             if (method == null)
                 return;
             try
@@ -106,68 +101,39 @@ namespace UnityEngine
         {
             if (component is Behaviour b && b.enabled && b.awoken)
                 Send(b, "OnDisable");
-            if (component is MonoBehaviour m)
-                StopCoroutines(m);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            Routine r = new Routine { owner = owner, handle = new Coroutine() };
-            r.stack.Push(routine);
+            Routine r = new Routine { owner = owner, routine = routine };
             routines.Add(r);
             Advance(r);
-            return r.handle;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (Routine r in routines.Where(r => r.owner == owner))
-                r.handle.done = true;
-            routines = routines.Where(r => !r.handle.done).ToList();
+            return new Coroutine();
         }
 
         private static void Resume(bool endOfFrame)
         {
             foreach (Routine r in routines.ToArray())
             {
-                if (!r.handle.done && (r.wait is Coroutine c ? c.done : r.wait is WaitForSeconds w ? !endOfFrame && Time.time >= w.until : r.wait is WaitForEndOfFrame == endOfFrame))
+                if (!r.done && (r.wait is WaitForSeconds w ? !endOfFrame && Time.time >= w.until : r.wait is WaitForEndOfFrame == endOfFrame))
                     Advance(r);
             }
-            routines = routines.Where(r => !r.handle.done).ToList();
+            routines = routines.Where(r => !r.done).ToList();
         }
 
         private static void Advance(Routine r)
         {
-            while (r.stack.Count > 0)
+            try
             {
-                if (!r.owner || !r.owner.gameObject.activeInHierarchy)
-                    break;
-                IEnumerator top = r.stack.Peek();
-                bool more;
-                try
-                {
-                    more = top.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    Debug.LogException(e);
-                    break;
-                }
-                if (!more)
-                {
-                    r.stack.Pop();
-                    r.wait = null;
-                    continue;
-                }
-                if (top.Current is IEnumerator nested)
-                {
-                    r.stack.Push(nested);
-                    continue;
-                }
-                r.wait = top.Current;
-                return;
+                r.done = !r.owner || !r.owner.gameObject.activeInHierarchy || !r.routine.MoveNext();
             }
-            r.handle.done = true;
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+                r.done = true;
+            }
+            if (!r.done)
+                r.wait = r.routine.Current;
         }
     }
 
@@ -181,31 +147,24 @@ namespace UnityEngine
 
         public static float time { get; private set; }
 
-        public static int frameCount { get; private set; }
-
         internal static void Advance(float step)
         {
             unscaledDeltaTime = step;
             time += deltaTime;
-            frameCount++;
         }
 
         internal static void Reset()
         {
             timeScale = 1f;
-            unscaledDeltaTime = time = frameCount = 0;
+            unscaledDeltaTime = time = 0;
         }
     }
 
-    public class YieldInstruction
+    public sealed class WaitForEndOfFrame
     {
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float until;
 
@@ -230,8 +189,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
-        Return = 13,
         Escape = 27,
     }
 
@@ -251,7 +208,6 @@ namespace UnityEngine
         public static void Type(string text)
         {
             inputString = text + "\n";
-            down.Add(KeyCode.Return);
         }
 
         internal static void EndFrame()

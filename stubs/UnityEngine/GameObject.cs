@@ -19,13 +19,9 @@ namespace UnityEngine
             transform.gameObject = this;
             this.components.Add(transform);
             Engine.roots.Add(this);
-            foreach (Type type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
-                AddComponent(type);
         }
 
         public Transform transform { get; private set; }
-
-        public GameObject gameObject => this;
 
         public bool activeSelf => active;
 
@@ -81,8 +77,6 @@ namespace UnityEngine
         {
             if (activeInHierarchy)
                 Engine.Disable(component);
-            if (component.awoken)
-                Engine.Send(component, "OnDestroy");
             component.destroyed = true;
             components.Remove(component);
         }
@@ -152,11 +146,7 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public new string name
-        {
-            get { return gameObject.name; }
-            set { gameObject.name = value; }
-        }
+        public new string name => gameObject.name;
 
         public T GetComponent<T>()
         {
@@ -197,7 +187,6 @@ namespace UnityEngine
 
     public sealed class Coroutine
     {
-        internal bool done;
     }
 
     public class MonoBehaviour : Behaviour
@@ -205,11 +194,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Engine.StartCoroutine(this, routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(this);
         }
     }
 

@@ -60,12 +60,6 @@ namespace UnityEngine
                 go.DestroyTree();
             else if (obj is Component c)
                 c.gameObject.RemoveComponent(c);
-            else
-            {
-                Engine.Send(obj, "OnDisable");
-                Engine.Send(obj, "OnDestroy");
-                obj.destroyed = true;
-            }
         }
 
         public static T FindObjectOfType<T>(bool includeInactive = false) where T : Object
@@ -80,10 +74,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Sets a serialized field as a scene or asset file does, for the host and the tests that
-    /// compose scenes and assets in code.
-    /// </summary>
     public static class SerializedFieldExtension
     {
         public static T With<T>(this T target, string field, object value)
@@ -101,21 +91,16 @@ namespace UnityEngine
     {
         // Stands for a value Unity does not serialize: the copy keeps what its constructor set.
         private static readonly object Skip = new object();
-        private static readonly Dictionary<Type, FieldInfo[]> cache = new Dictionary<Type, FieldInfo[]>();
 
         public static FieldInfo[] Fields(Type type)
         {
-            if (!cache.TryGetValue(type, out FieldInfo[] fields))
+            List<FieldInfo> list = new List<FieldInfo>();
+            for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
             {
-                List<FieldInfo> list = new List<FieldInfo>();
-                for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
-                {
-                    list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                        .Where(f => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)))));
-                }
-                cache[type] = fields = list.ToArray();
+                list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(f => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)))));
             }
-            return fields;
+            return list.ToArray();
         }
 
         private static bool IsSerializableClass(Type type)
@@ -133,11 +118,9 @@ namespace UnityEngine
         /// A new object as Unity makes it: constructor run, then every serialized field of a
         /// [Serializable] class, array or list that is still null created.
         /// </summary>
-        public static object Create(Type type, int depth = 0)
+        public static object Create(Type type)
         {
             object obj = Activator.CreateInstance(type, true);
-            if (depth > 7)
-                return obj;
             foreach (FieldInfo field in Fields(type))
             {
                 Type ft = field.FieldType;
@@ -148,7 +131,7 @@ namespace UnityEngine
                 else if (IsList(ft))
                     field.SetValue(obj, Activator.CreateInstance(ft));
                 else if (IsSerializableClass(ft) && !ft.IsAbstract)
-                    field.SetValue(obj, Create(ft, depth + 1));
+                    field.SetValue(obj, Create(ft));
             }
             return obj;
         }

@@ -55,7 +55,6 @@ namespace UnityEngine
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
             Debug.Log($"Social: achievement {achievementID} {progress}");
-            callback?.Invoke(localUser.authenticated);
         }
 
         public static void ShowAchievementsUI()

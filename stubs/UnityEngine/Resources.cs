@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: Resources.Load over the plain JSON and text files copied to
+// Stands in for the Unity engine: Resources.Load over the plain JSON files copied to
 // Resources/ beside the program. A JSON file fills the asset's serialized fields, a reference to
 // another asset is its path (or the asset itself, inline); art and sound are blank placeholders
 // named by their path, and a prefab is a blank one with its component.
@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json;
-using System.Text.Json.Serialization;
 
 namespace UnityEngine
 {
@@ -30,7 +29,7 @@ namespace UnityEngine
     {
         private static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
         private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
-        private static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
+        private static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 
         public static T Load<T>(string path) where T : Object
         {
@@ -42,8 +41,8 @@ namespace UnityEngine
             if (loaded.TryGetValue(path, out Object asset))
                 return asset;
             string file = Path.Combine(root, path);
-            if (type == typeof(TextAsset) && (File.Exists(file + ".txt") || File.Exists(file + ".json")))
-                asset = new TextAsset { text = File.ReadAllText(File.Exists(file + ".txt") ? file + ".txt" : file + ".json") };
+            if (type == typeof(TextAsset) && File.Exists(file + ".json"))
+                asset = new TextAsset { text = File.ReadAllText(file + ".json") };
             else if (File.Exists(file + ".json"))
             {
                 asset = (Object)Serialization.Create(type);
@@ -63,10 +62,6 @@ namespace UnityEngine
             return asset;
         }
 
-        /// <summary>
-        /// A blank prefab: the component on a GameObject outside the scene, with the components its
-        /// serialized fields ask for.
-        /// </summary>
         private static Component Prefab(Type type, string path)
         {
             GameObject prefab = new GameObject(path);

@@ -27,11 +27,7 @@ namespace UnityEngine
             set { localEulerAngles = parent == null ? value : value - parent.eulerAngles; }
         }
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent => parentTransform;
 
         public int childCount => children.Count;
 

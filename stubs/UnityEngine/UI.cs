@@ -7,7 +7,6 @@ namespace UnityEngine.EventSystems
 {
     public class PointerEventData
     {
-        public GameObject pointerPress;
     }
 
     public interface IPointerClickHandler
@@ -29,7 +28,7 @@ namespace UnityEngine.EventSystems
                     .Where(h => !(h is Behaviour b) || b.isActiveAndEnabled).ToArray();
                 if (handlers.Length == 0)
                     continue;
-                PointerEventData data = new PointerEventData { pointerPress = t.gameObject };
+                PointerEventData data = new PointerEventData();
                 foreach (IPointerClickHandler handler in handlers)
                 {
                     try
@@ -50,17 +49,12 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.UI
 {
-    public class Graphic : MonoBehaviour
-    {
-        public Color color = new Color(1f, 1f, 1f);
-    }
-
-    public class Text : Graphic
+    public class Text : MonoBehaviour
     {
         public string text;
     }
 
-    public class Image : Graphic
+    public class Image : MonoBehaviour
     {
         public Sprite sprite;
         public bool preserveAspect;

@@ -7,7 +7,6 @@ using PetHotel.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static PetHotel.Tests.HostTests;
 
 namespace PetHotel.Tests
 {

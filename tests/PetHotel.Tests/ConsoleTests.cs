@@ -3,7 +3,6 @@ using PetHotel.Debugging;
 using PetHotel.GameLogic.Player;
 using UnityEngine;
 using Xunit;
-using static PetHotel.Tests.HostTests;
 
 namespace PetHotel.Tests
 {

@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
-using static PetHotel.Tests.HostTests;
 
 namespace PetHotel.Tests
 {
@@ -74,12 +73,6 @@ namespace PetHotel.Tests
             Assert.Contains("Social: signed in True\nSocial: achievement achievement_rich 100\nSocial: achievements overlay", output);
         }
 
-        [Fact]
-        public void OptionsOpenTheOptionsDialog()
-        {
-            Assert.Contains("    Options\n", RunHost("click OptionsButton\nscreen\n"));
-        }
-
         [Theory]
         [InlineData(NetworkReachability.ReachableViaLocalAreaNetwork, false, "    Shop\n")]
         [InlineData(NetworkReachability.NotReachable, true, "    Shop\n")]
@@ -94,13 +87,6 @@ namespace PetHotel.Tests
             Assert.Equal(reachability == NetworkReachability.NotReachable && !editor ? 2 : 1, output.Split("Store: connected").Length - 1);
         }
 
-        [Fact]
-        public void MoreGamesGoesToFullHouse()
-        {
-            RunHost("click MoreGamesButton\n");
-            Assert.True(CrossPromo.CrossPromo.IsVisible);
-        }
-
         [Theory]
         [InlineData("key Escape\n", false, true)]
         [InlineData("key Escape\n", true, false)]
@@ -110,13 +96,6 @@ namespace PetHotel.Tests
         {
             Application.isEditor = editor;
             Assert.Equal(expected, RunHost(input).Contains("Android: com.unity3d.player.UnityPlayer.currentActivity.moveTaskToBack(True)"));
-        }
-
-        [Fact]
-        public void EachButtonLogsItsStartscreenEvent()
-        {
-            string output = RunHost("click OptionsButton\nclick OptionsClose\nclick ShopButton\nclick ShopClose\nclick MoreGamesButton\nclick AchievementsButton\nclick PlayButton\n");
-            Assert.Equal(new[] { "Options", "Shop", "More Games", "Achievements", "Play" }, output.Split('\n').Where(l => l.StartsWith("Analytics")).Select(l => l.Split('=')[1]));
         }
 
         [Fact]

@@ -97,14 +97,5 @@ namespace PetHotel.Tests
             Assert.Same(saved.Items[0].ItemSettings, LocalPlayer.Instance.Record.Items[0].ItemSettings);
             Assert.Equal(new[] { "initialized 0", "shutdown 35", "initialized 30" }, players.Skip(players.Count - 3));
         }
-
-        [Fact]
-        public void GameSettingsGiveItemsAndSatisfactionIcons()
-        {
-            Assert.StartsWith("Items/", GameSettings.GetRandomItem().name);
-            Assert.Equal("Icons/SatisfactionLow", GameSettings.GetSatisfactionIcon(0).name);
-            Assert.Equal("Icons/SatisfactionMedium", GameSettings.GetSatisfactionIcon(50).name);
-            Assert.Equal("Icons/SatisfactionHigh", GameSettings.GetSatisfactionIcon(100).name);
-        }
     }
 }

@@ -31,6 +31,25 @@ namespace PetHotel.Tests
             Assert.DoesNotContain("Exception:", Log.ToString());
         }
 
+        protected static string RunHost(string input)
+        {
+            TextReader stdin = Console.In;
+            TextWriter stdout = Console.Out;
+            StringWriter output = new StringWriter();
+            try
+            {
+                Console.SetIn(new StringReader(input));
+                Console.SetOut(output);
+                Assert.Equal(0, Program.Main(new string[0]));
+            }
+            finally
+            {
+                Console.SetIn(stdin);
+                Console.SetOut(stdout);
+            }
+            return output.ToString();
+        }
+
         protected static void Seconds(float seconds)
         {
             Engine.Step((int)Math.Round(seconds / Engine.FrameTime));

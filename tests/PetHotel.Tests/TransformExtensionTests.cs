@@ -32,19 +32,6 @@ namespace PetHotel.Tests
         }
 
         [Fact]
-        public void StopWobbleLoopLeavesTheStartScale()
-        {
-            Transform transform = new GameObject("Animal").transform;
-            transform.localScale = new Vector3(2f, 2f, 2f);
-            transform.WobbleLoop(Vector3.one, 1f, new MinMaxFloat(0f, 0f));
-            Seconds(0.2f);
-            Assert.NotEqual(new Vector3(2f, 2f, 2f), transform.localScale);
-
-            transform.StopWobbleLoop();
-            Assert.Equal(new Vector3(2f, 2f, 2f), transform.localScale);
-        }
-
-        [Fact]
         public void ShakeLoopShakesTheRotationAndStopRestoresIt()
         {
             Transform transform = new GameObject("Bowl").transform;

@@ -7,7 +7,6 @@ using PetHotel.GameLogic.Player;
 using PetHotel.GameLogic.World.Buildings;
 using UnityEngine;
 using Xunit;
-using static PetHotel.Tests.HostTests;
 
 namespace PetHotel.Tests
 {

@@ -13,7 +13,6 @@ namespace elbeRo.Serialization
 		private static readonly JsonSerializerSettings settings = new JsonSerializerSettings
 		{
 			TypeNameHandling = TypeNameHandling.Auto,
-			ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
 			Converters = { new AssetConverter() },
 		};
 

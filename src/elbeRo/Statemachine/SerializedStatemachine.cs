@@ -32,10 +32,6 @@ namespace elbeRo.Statemachine
 			{
 				return isTrigger;
 			}
-			set
-			{
-				isTrigger = value;
-			}
 		}
 	}
 

@@ -8,9 +8,6 @@ using UnityEngine;
 
 namespace PetHotel.GameLogic.Missions
 {
-    /// <summary>
-    /// Brings guests to the hotel.
-    /// </summary>
     public sealed class MissionManager
     {
         private static readonly MissionManager instance = new MissionManager();

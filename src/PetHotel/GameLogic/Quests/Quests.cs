@@ -13,7 +13,6 @@ namespace PetHotel.GameLogic.Quests.Records
     [Serializable]
     public sealed class Quest
     {
-        public string id;
         public string goal;
         public int amount;
     }
@@ -30,9 +29,6 @@ namespace PetHotel.GameLogic.Quests.Records
 
 namespace PetHotel.GameLogic.Quests.Goals
 {
-    /// <summary>
-    /// The goal of interacting with the objects of the enclosures.
-    /// </summary>
     public sealed class InteractionGoal
     {
     }
@@ -40,9 +36,6 @@ namespace PetHotel.GameLogic.Quests.Goals
 
 namespace PetHotel.GameLogic.Quests
 {
-    /// <summary>
-    /// Progress made towards the goal of a type, with what it was made with.
-    /// </summary>
     public sealed class QuestProgress
     {
         public Type Goal { get; private set; }

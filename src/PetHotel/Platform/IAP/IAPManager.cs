@@ -9,9 +9,6 @@ namespace PetHotel.Platform.IAP
     {
         public bool IsConnected { get; private set; }
 
-        /// <summary>
-        /// Whether a connecting dialog shows while TryConnect connects.
-        /// </summary>
         public bool ShowConnectingDialogs { get; set; } = true;
 
         public void TryConnect()

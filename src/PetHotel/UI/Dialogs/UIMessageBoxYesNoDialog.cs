@@ -5,60 +5,47 @@ using UnityEngine.UI;
 
 namespace PetHotel.UI.Dialogs
 {
-    /// <summary>
-    /// A localized message with the buttons asked for; each button closes it, then calls its
-    /// action.
-    /// </summary>
-    [AddComponentMenu("PetHotel/UI/Dialogs/UI: MessageBoxYesNoDialog")]
-    public sealed class UIMessageBoxYesNoDialog : AbstractDialog<UIMessageBoxYesNoDialog>
-    {
-        [Flags]
-        public enum MessageBoxButtons
-        {
-            Yes = 1 << 0,
-            No = 1 << 1,
-        }
+	/// <summary>
+	/// A localized message with the buttons asked for; each button closes it, then calls its
+	/// action.
+	/// </summary>
+	[AddComponentMenu("PetHotel/UI/Dialogs/UI: MessageBoxYesNoDialog")]
+	public sealed class UIMessageBoxYesNoDialog : AbstractDialog<UIMessageBoxYesNoDialog>
+	{
+		[Flags]
+		public enum MessageBoxButtons
+		{
+			Yes = 1 << 0,
+		}
 
-        [SerializeField]
-        private Text title;
+		[SerializeField]
+		private Text title;
 
-        [SerializeField]
-        private Text message;
+		[SerializeField]
+		private Text message;
 
-        [SerializeField]
-        private GameObject yesButton;
+		[SerializeField]
+		private GameObject yesButton;
 
-        [SerializeField]
-        private GameObject noButton;
+		private Action yes;
 
-        private Action yes;
+		public void Show(string titleKey, string messageKey, MessageBoxButtons buttons, Action yes, Action no)
+		{
+			title.text = Localizer.Get(titleKey);
+			message.text = Localizer.Get(messageKey);
+			yesButton.SetActive((buttons & MessageBoxButtons.Yes) != 0);
+			this.yes = yes;
+			Show();
+		}
 
-        private Action no;
-
-        public void Show(string titleKey, string messageKey, MessageBoxButtons buttons, Action yes, Action no)
-        {
-            title.text = Localizer.Get(titleKey);
-            message.text = Localizer.Get(messageKey);
-            yesButton.SetActive((buttons & MessageBoxButtons.Yes) != 0);
-            noButton.SetActive((buttons & MessageBoxButtons.No) != 0);
-            this.yes = yes;
-            this.no = no;
-            Show();
-        }
-
-        protected override void Awake()
-        {
-            base.Awake();
-            UGUIEventListener.Get(yesButton).onPointerClick += button =>
-            {
-                onClosed = yes;
-                Close();
-            };
-            UGUIEventListener.Get(noButton).onPointerClick += button =>
-            {
-                onClosed = no;
-                Close();
-            };
-        }
-    }
+		protected override void Awake()
+		{
+			base.Awake();
+			UGUIEventListener.Get(yesButton).onPointerClick += button =>
+			{
+				onClosed = yes;
+				Close();
+			};
+		}
+	}
 }

@@ -1,4 +1,3 @@
-using elbeRo.UI.Transition;
 using UnityEngine;
 
 namespace elbeRo.UI.Menu
@@ -25,8 +24,6 @@ namespace elbeRo.UI.Menu
 		public void Show(bool tween)
 		{
 			gameObject.SetActive(true);
-			if(tween)
-				this.TweenIn(null);
 		}
 
 		public void Hide()

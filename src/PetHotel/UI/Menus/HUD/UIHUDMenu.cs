@@ -5,17 +5,17 @@ using UnityEngine.UI;
 
 namespace PetHotel.UI.Menus.HUD
 {
-    [AddComponentMenu("PetHotel/UI/Menus/HUD/UI: HUD")]
-    public sealed class UIHUDMenu : AbstractMenuSingleton<UIHUDMenu>
-    {
-        [SerializeField]
-        private Image collectTarget;
+	[AddComponentMenu("PetHotel/UI/Menus/HUD/UI: HUD")]
+	public sealed class UIHUDMenu : AbstractMenuSingleton<UIHUDMenu>
+	{
+		[SerializeField]
+		private Image collectTarget;
 
-        public Image CollectTarget => collectTarget;
+		public Image CollectTarget => collectTarget;
 
-        public void HighlightCollect(ItemRecord record)
-        {
-            collectTarget.sprite = record.ItemSettings.SmallIcon;
-        }
-    }
+		public void HighlightCollect(ItemRecord record)
+		{
+			collectTarget.sprite = record.ItemSettings.SmallIcon;
+		}
+	}
 }

@@ -1,6 +1,4 @@
-namespace PetHotel.GameLogic.World.Buildings.Statemachine
-{
-    public class UpgradeStateRecord : AbstractRecord
-    {
-    }
+namespace PetHotel.GameLogic.World.Buildings.Statemachine {
+	public class UpgradeStateRecord : AbstractRecord {
+	}
 }
