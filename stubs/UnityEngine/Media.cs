@@ -1,6 +1,6 @@
 // Stands in for the Unity engine: AudioSource and AudioClip (no sound is made; the source keeps
-// its time while playing and when paused, and logs what it plays), Animator (logs its triggers)
-// and ParticleSystem (no particles are drawn).
+// its time while playing and when paused, and logs what it plays), Animator (logs its triggers
+// and the states it plays) and ParticleSystem (no particles are drawn).
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -49,6 +49,11 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             Debug.Log($"Animator {gameObject.name}: {name}");
+        }
+
+        public void Play(string stateName)
+        {
+            Debug.Log($"Animator {gameObject.name}: play {stateName}");
         }
     }
 

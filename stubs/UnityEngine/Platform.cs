@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         protected readonly string className;
 
@@ -19,6 +19,10 @@ namespace UnityEngine
         {
             Debug.Log($"Android: {className}.{methodName}({string.Join(", ", args)})");
             return default(T);
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -62,7 +62,7 @@ namespace PetHotel.Tests
             animal.React();
             animal.TriggerAnimation("Jump");
             animal.PlayAnimation("Eat", 1);
-            Assert.EndsWith("Animator Dog: Treat\nAnimator Dog: React\nAnimator Dog: Jump\nAnimator Dog: Eat1\n", Log.ToString());
+            Assert.EndsWith("Animator Dog: Treat\nAnimator Dog: React\nAnimator Dog: Jump\nAnimator Dog: play Eat1\n", Log.ToString());
         }
 
         [Fact]

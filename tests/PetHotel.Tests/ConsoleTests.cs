@@ -13,7 +13,6 @@ namespace PetHotel.Tests
         [InlineData("playerprefs", "try --help")]
         [InlineData("playerprefs --help", "--skip - skip tutorial")]
         [InlineData("playerprefs --delete", "try --help")]
-        [InlineData("player --load", "try --help")]
         [InlineData("achievements", "try --help")]
         [InlineData("stats", "try --help")]
         [InlineData("stats --show on", "try --help")]
@@ -27,10 +26,11 @@ namespace PetHotel.Tests
         [Fact]
         public void RosebudAndPlayerCommandsAddSaveAndLoad()
         {
-            RunHost("click PlayButton\ntype rosebud\ntype player --save\ntype rosebud\n");
+            typeof(LocalPlayer).GetProperty("Record").SetValue(LocalPlayer.Instance, null);
+            RunHost("type player --save\nclick PlayButton\ntype rosebud\ntype player --save\ntype rosebud\n");
             Assert.Equal(2000, LocalPlayer.Instance.Record.Credits);
             Assert.Contains("\"Credits\":1000", File.ReadAllText(LocalPlayer.SavePath));
-            Program.Handle("type player --load x");
+            Program.Handle("type player --load");
             Assert.Equal(1000, LocalPlayer.Instance.Record.Credits);
         }
 

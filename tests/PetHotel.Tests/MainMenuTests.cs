@@ -19,7 +19,7 @@ namespace PetHotel.Tests
             Application.internetReachability = NetworkReachability.NotReachable;
             string output = RunHost("screen\nnet ReachableViaLocalAreaNetwork\nnet NotReachable\nclick PlayButton\nnet ReachableViaLocalAreaNetwork\n");
 
-            Assert.Equal("Sprites/GameServices", UIMainMenu.Instance.GetComponentInChildren<Image>(true).sprite.name);
+            Assert.Equal("Sprites/Achievements", UIMainMenu.Instance.GetComponentInChildren<Image>(true).sprite.name);
             Assert.DoesNotContain("MessageBox", output);
             Assert.Equal(new[] { "CrossPromo: Banner", "Store: connected False", "Store: connected True" }, output.Split('\n').Where(l => l.StartsWith("Store") || l.StartsWith("Cross")).Select(l => l.Trim()));
             Assert.True(IAPManager.Instance.IsConnected);

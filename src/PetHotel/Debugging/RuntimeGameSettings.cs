@@ -98,9 +98,7 @@ namespace PetHotel.Debugging
                     LocalPlayer.Instance.Save();
                     return "Savegame saved.";
                 }
-                // "--load" is only accepted with a second argument, although that argument is
-                // never passed on to Load.
-                if (args[0] == "--load" && args.Length > 1)
+                if (args[0] == "--load")
                 {
                     LocalPlayer.Instance.Load();
                     return "Savegame loaded.";

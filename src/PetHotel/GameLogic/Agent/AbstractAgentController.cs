@@ -42,7 +42,7 @@ namespace PetHotel.GameLogic.Agent
 		}
 		public virtual void PlayAnimation(string name, int index = -1)
 		{
-			this.Agent.TriggerAnimation(name, index);
+			this.Agent.PlayAnimation(name, index);
 		}
 		/// <summary>
 		/// Clears the back-links on both sides. Record and Agent stay set, so calling this again

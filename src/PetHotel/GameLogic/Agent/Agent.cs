@@ -18,6 +18,8 @@ namespace PetHotel.GameLogic.Agent
 		Transform Transform { get; }
 
 		void TriggerAnimation(string trigger, int index);
+
+		void PlayAnimation(string name, int index);
 	}
 
 	public abstract class AbstractAgentRecord : AbstractRecord, IAgentRecord

@@ -31,6 +31,11 @@ namespace PetHotel.GameLogic.Animals
             animator.SetTrigger(index < 0 ? trigger : trigger + index);
         }
 
+        public void PlayAnimation(string name, int index = -1)
+        {
+            animator.Play(index < 0 ? name : name + index);
+        }
+
         public void GiveTreat(ItemRecord treatItem)
         {
             TriggerAnimation("Treat");

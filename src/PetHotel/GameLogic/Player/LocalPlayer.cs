@@ -28,7 +28,10 @@ namespace PetHotel.GameLogic.Player
 
         public void Save()
         {
-            File.WriteAllText(SavePath, Serializer.ToJson(Record));
+            if (Record)
+            {
+                File.WriteAllText(SavePath, Serializer.ToJson(Record));
+            }
         }
 
         /// <summary>

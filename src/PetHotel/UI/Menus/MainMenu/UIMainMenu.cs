@@ -88,7 +88,7 @@ namespace PetHotel.UI.Menus.MainMenu
 			AchievementsManager.OnAuthenticated += this.HandleAchievementsAuthenticationEvent;
 
 			// set achievements icon
-			this.achievementsButtonIcon.ApplySprite(this.gameServicesIcon, true, false);
+			this.achievementsButtonIcon.ApplySprite(this.defaultAchievementsIcon, true, false);
 			if(AchievementsManager.Instance.IsAuthenticated){
 				
 				// If authentication finished before this menu woke, the OnAuthenticated event is
@@ -129,6 +129,12 @@ namespace PetHotel.UI.Menus.MainMenu
 			EventSystem.Instance.RemoveListener<NetworkReachabilityEvent>(this.HandleNetworkReachabilityEvent);
 		}
 
+		private void OnDestroy()
+		{
+			// remove static event listener
+			AchievementsManager.OnAuthenticated -= this.HandleAchievementsAuthenticationEvent;
+		}
+
 		private void Update()
 		{
 			// android back button (with no active screen) minimizes the app
@@ -136,9 +142,9 @@ namespace PetHotel.UI.Menus.MainMenu
 				!MenuManager.Instance.IsAnyDialogActive && !CrossPromo.CrossPromo.IsVisible)
 			{
 				// minimizes app
-				AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+				using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 				// currentActivity is the static field UnityPlayer keeps for the running activity.
-				AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+				using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 				// Calls Activity.moveTaskToBack(true) on the current Unity activity, which keeps
 				// the process and game state alive in the background.
 				jo.Call<bool>("moveTaskToBack", true);
