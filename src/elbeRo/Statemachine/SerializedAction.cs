@@ -53,7 +53,7 @@ namespace elbeRo.Statemachine
 		/// </summary>
 		public virtual UnityEngine.Object Instantiate(SerializedState parent)
 		{
-			SerializedAction action = UnityEngine.Object.Instantiate(this) as SerializedAction;
+			SerializedAction action = UnityEngine.Object.Instantiate(this);
 			action.parent = parent;
 			return action;
 		}

@@ -15,8 +15,7 @@ namespace elbeRo.Statemachine.Actions.Parameter
 		{
 			get
 			{
-				// Throws if Parent.ParentStatemachine is not a SerializedStatemachine.
-				return (Parent.ParentStatemachine as SerializedStatemachine).Controller as StatemachineController;
+				return Parent.ParentStatemachine.Controller;
 			}
 		}
 

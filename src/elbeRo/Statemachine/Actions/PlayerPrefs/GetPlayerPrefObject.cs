@@ -19,7 +19,7 @@ namespace elbeRo.Statemachine.Actions.PlayerPrefs
 			base.OnStateEnter();
 			// Reads defaultValue.Value, so defaultValue must be assigned even though it is marked
 			// optional.
-			result.Value = PlayerPrefsManager.GetObject<object>(key, defaultValue.Value as object, encyptionSecret);
+			result.Value = PlayerPrefsManager.GetObject<object>(key, defaultValue.Value, encyptionSecret);
 		}
 	}
 }

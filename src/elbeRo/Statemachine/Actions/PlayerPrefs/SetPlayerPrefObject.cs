@@ -13,7 +13,7 @@ namespace elbeRo.Statemachine.Actions.PlayerPrefs
 		{
 			base.OnStateEnter();
 			// Stores value.Value as a plain object, once on state entry only.
-			PlayerPrefsManager.SetObject(key, value.Value as object, encyptionSecret);
+			PlayerPrefsManager.SetObject(key, value.Value, encyptionSecret);
 		}
 	}
 }

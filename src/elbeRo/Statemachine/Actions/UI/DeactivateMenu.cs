@@ -16,9 +16,9 @@ namespace elbeRo.Statemachine.Actions.UI
 			// A null or empty menuName falls back to whichever menu is current.
 			Menu menu = !string.IsNullOrEmpty(menuName) ? MonoBehaviourSingleton<MenuManager>.Instance.GetMenu(menuName) : MonoBehaviourSingleton<MenuManager>.Instance.CurrentMenu;
 			if(!immediately)
-				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenu(menu, (Action)null);
+				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenu(menu, null);
 			else
-				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenuImmediately(menu, (Action)null);
+				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenuImmediately(menu, null);
 		}
 	}
 }
