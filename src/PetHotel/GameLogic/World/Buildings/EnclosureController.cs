@@ -79,7 +79,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 
 	        // The callback checks the unlock state again, because the dialog can close without the
 	        // building being unlocked.
-	        MonoBehaviourSingleton<UIUnlockBuildingDialog>.Instance.Show(BuildingController.Record,delegate {
+	        UIUnlockBuildingDialog.Instance.Show(BuildingController.Record,delegate {
 	                if (BuildingController.Record.IsUnlocked) {
 	                    // The target may be a different enclosure from the one tapped. If no
 	                    // unlocked enclosure is empty, nothing more happens.

@@ -16,9 +16,9 @@ namespace elbeRo.Statemachine.Actions.UI
 			// Runs once on entry. The non-immediate path passes MenuDeactivationType.Deactivate
 			// and no callback.
 			if(!immediately)
-				MonoBehaviourSingleton<MenuManager>.Instance.ActivateMenu(menuName, null, MenuDeactivationType.Deactivate);
+				MenuManager.Instance.ActivateMenu(menuName, null, MenuDeactivationType.Deactivate);
 			else
-				MonoBehaviourSingleton<MenuManager>.Instance.ActivateMenuImmediately(menuName, null);
+				MenuManager.Instance.ActivateMenuImmediately(menuName, null);
 		}
 	}
 }

@@ -14,11 +14,11 @@ namespace elbeRo.Statemachine.Actions.UI
 		{
 			base.OnStateEnter();
 			// A null or empty menuName falls back to whichever menu is current.
-			Menu menu = !string.IsNullOrEmpty(menuName) ? MonoBehaviourSingleton<MenuManager>.Instance.GetMenu(menuName) : MonoBehaviourSingleton<MenuManager>.Instance.CurrentMenu;
+			Menu menu = !string.IsNullOrEmpty(menuName) ? MenuManager.Instance.GetMenu(menuName) : MenuManager.Instance.CurrentMenu;
 			if(!immediately)
-				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenu(menu, null);
+				MenuManager.Instance.DeactivateMenu(menu, null);
 			else
-				MonoBehaviourSingleton<MenuManager>.Instance.DeactivateMenuImmediately(menu, null);
+				MenuManager.Instance.DeactivateMenuImmediately(menu, null);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace elbeRo.Statemachine.Actions.UI
 		public override void OnStateEnter()
 		{
 			base.OnStateEnter();
-			Menu menu = MonoBehaviourSingleton<MenuManager>.Instance.GetMenu(menuName);
+			Menu menu = MenuManager.Instance.GetMenu(menuName);
 			// An unknown name or a destroyed menu is ignored.
 			if(menu)
 			{
