@@ -94,8 +94,7 @@ namespace PetHotel.GameLogic.Animals
 
         public void DropRandomItem()
         {
-            ItemSettings settings = GameSettings.GetRandomItem();
-            DropItem(settings);
+            DropItem(GameSettings.GetRandomItem());
         }
 
         public void OnAddRemoveSatisfaction(int points, bool added)

@@ -125,8 +125,7 @@ namespace PetHotel.GameLogic.World.Buildings {
 	    }
 
 		public void UpdateEnclosureState() {
-			bool anEnclosureIsEmpty = IsEmpty;
-			EnableInteractableObjects(!anEnclosureIsEmpty);
+			EnableInteractableObjects(!IsEmpty);
 		}
 
 		public void UpdateDirt(bool immediately) {
