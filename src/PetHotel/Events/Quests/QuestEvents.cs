@@ -43,8 +43,7 @@ namespace PetHotel.Events.Quests
     }
 
     /// <summary>
-    /// Raised with the quest that succeeded; the shown code does not say how this differs from
-    /// QuestFinished.
+    /// Raised with the quest that succeeded.
     /// </summary>
     public sealed class QuestSucceeded : AbstractQuestEvent
     {
